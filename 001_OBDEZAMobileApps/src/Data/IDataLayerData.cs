@@ -1,0 +1,8 @@
+namespace OBDEZA.MobileApps.Data
+{
+    public interface IDataLayerData
+    {
+       string DataLayer { get; set; }
+       
+    }
+}

@@ -1,0 +1,11 @@
+namespace OBDEZA.MobileApps.Data.Repository.Entities
+{
+    /// <summary>
+    /// Separates showcase editions from archive editions, which are cached and hashed apart.
+    /// </summary>
+    public enum CategoryType
+    {
+        Vitrine,
+        Archive
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBDEZA.MobileApps.PaperApp.Advertisement
+{
+    public enum AdTargetType
+    {
+        Replica,
+
+        Home
+    }
+}

@@ -1,0 +1,10 @@
+namespace OBDEZA.MobileApps.PaperApp
+{
+    /// <summary>
+    /// Only one ad source type exists.
+    /// </summary>
+    public enum AdvertisementServiceType
+    {
+        JsonDefinition
+    }
+}

@@ -1,0 +1,7 @@
+namespace OBDEZA.MobileApps.PaperApp.Authorization
+{
+    public interface IInAppPurchaseHyperlinkHandler
+    {
+        string GetProductId(string url);
+    }
+}

@@ -1,0 +1,6 @@
+namespace OBDEZA.MobileApps.PaperApp.Authorization
+{
+    public class PurchaseCanceledEventArgs
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace OBDEZA.MobileApps.PaperApp.Authorization
+{
+    public class PurchaseFailedEventArgs
+    {
+        public string Message { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace OBDEZA.MobileApps.PaperApp.Config.Settings
+{
+    public interface IPreviewSetting
+    {
+        bool Enabled { get; set; }
+    }
+}

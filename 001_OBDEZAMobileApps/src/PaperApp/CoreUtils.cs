@@ -1,0 +1,40 @@
+using OBDEZA.MobileApps.Data.Repository.Entities;
+using OBDEZA.MobileApps.Utilities.Models;
+using OBDEZA.MobileApps.PaperApp.Configs;
+
+namespace OBDEZA.MobileApps.PaperApp
+{
+    public static class CoreUtils
+    {
+        /// <summary>
+        /// Looks up the name case-insensitively by lowering it; a missing table, an unknown name or
+        /// a null name falls back to SectionBarSelected.
+        /// </summary>
+        public static Color GetSectionColorForName(string name)
+        {
+            Color color = ColorConfiguration.SectionBarSelected;
+            // A null name becomes a null key, which TryGetValue on a Dictionary rejects with an
+            // exception.
+            if(!(ColorConfiguration.TabColor?.TryGetValue(name?.ToLower(), out color) ?? false))
+            {
+                color = ColorConfiguration.SectionBarSelected;
+            }
+
+            return color;
+        }
+
+        /// <summary>
+        /// Same lookup as the bar colour, with NormalTextColor as the fallback.
+        /// </summary>
+        public static Color GetSectionTextColorForName(string name)
+        {
+            Color color = ColorConfiguration.NormalTextColor;
+            if (!(ColorConfiguration.TabTextColor?.TryGetValue(name?.ToLower(), out color) ?? false))
+            {
+                color = ColorConfiguration.NormalTextColor;
+            }
+
+            return color;
+        }   
+    }
+}

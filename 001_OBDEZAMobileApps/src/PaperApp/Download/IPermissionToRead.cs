@@ -1,0 +1,7 @@
+namespace OBDEZA.MobileApps.PaperApp.Download
+{
+    public interface IPermissionToRead
+    {
+        AllowedToReadValue CheckPermissionToRead();
+    }
+}

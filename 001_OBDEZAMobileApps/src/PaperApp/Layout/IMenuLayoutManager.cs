@@ -1,0 +1,10 @@
+namespace OBDEZA.MobileApps.PaperApp.Layout
+{
+    /// <summary>
+    /// Supplies the menu width for the layout.
+    /// </summary>
+    public interface IMenuLayoutManager
+    {
+        int GetMenuWidth();
+    }
+}

@@ -1,0 +1,7 @@
+namespace OBDEZA.MobileApps.PaperApp.Layout.Settings
+{
+    public class HeaderSettings
+    {
+        public float Height { get; set; }
+    }
+}

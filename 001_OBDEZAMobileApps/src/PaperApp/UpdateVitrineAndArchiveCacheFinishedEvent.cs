@@ -1,0 +1,8 @@
+using System;
+
+namespace OBDEZA.MobileApps.PaperApp
+{
+    public class UpdateVitrineAndArchiveCacheFinishedEvent : EventArgs
+    {
+    }
+}
