@@ -6,6 +6,7 @@ using OBDEZA.MobileApps.PaperApp.Droid.Bootstrap;
 using OBDEZA.MobileApps.PaperApp.Helpers.Grid;
 using OBDEZA.MobileApps.PaperApp.Screens.ViewModels;
 using OBDEZA.MobileApps.Utilities;
+using OBDEZA.MobileApps.PaperApp.Droid.Views.Custom.PublicationViews;
 using System;
 using System.Threading.Tasks;
 

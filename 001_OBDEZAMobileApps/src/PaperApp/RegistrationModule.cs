@@ -16,7 +16,6 @@ using OBDEZA.MobileApps.Components.UI.Dialogs;
 using OBDEZA.MobileApps.Components.Versioning;
 using OBDEZA.MobileApps.Data;
 using OBDEZA.MobileApps.Data.Repository;
-using OBDEZA.MobileApps.Paperapp.Configs;
 using OBDEZA.MobileApps.PaperApp.Advertisement;
 using OBDEZA.MobileApps.PaperApp.Authorization;
 using OBDEZA.MobileApps.PaperApp.Config;
@@ -49,7 +48,6 @@ using OBDEZA.MobileApps.Utilities.Helpers;
 using OBDEZA.MobileApps.Utilities.Models;
 using Acr.UserDialogs;
 using OBDEZA.MobileApps.Components.GDPR;
-using OBDEZA.MobileApps.PaperApp.Authorization.SubscriptionSupport;
 
 namespace OBDEZA.MobileApps.PaperApp
 {

@@ -17,8 +17,6 @@ using Object = Java.Lang.Object;
 using static Android.Graphics.Drawables.GradientDrawable;
 using Android.Webkit;
 using static Android.Content.Res.Resources;
-using Android.Support.V7.Graphics.Drawable;
-using Android.Graphics.Drawables.Shapes;
 
 namespace Com.Lorrevio.Readersdk.Widgets
 {

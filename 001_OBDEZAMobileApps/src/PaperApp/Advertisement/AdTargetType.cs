@@ -4,6 +4,8 @@ namespace OBDEZA.MobileApps.PaperApp.Advertisement
     {
         Replica,
 
-        Home
+        Home,
+        Issue = Replica, // interstitial ads of a replica issue
+        App = Replica
     }
 }

@@ -212,7 +212,7 @@ namespace OBDEZA.MobileApps.PaperApp.Authorization
 
         async Task<bool> ConsumePurchase(InAppBillingPurchase purchase, string productId)
         {
-            if (_deviceInformation.DevicePlatform == DevicePlatform.IOS)
+            if (_deviceInformation.DevicePlatform == DevicePlatform.iOS)
                 return true;
 
             var c = await CrossInAppBilling.Current.ConsumePurchaseAsync(productId, purchase.PurchaseToken);
@@ -252,7 +252,7 @@ namespace OBDEZA.MobileApps.PaperApp.Authorization
                 _tcsReceiptValidation = new TaskCompletionSource<ProductReceipt>();
 
                 //not needed on Android
-                if (_deviceInformation.DevicePlatform == DevicePlatform.AOS)
+                if (_deviceInformation.DevicePlatform == DevicePlatform.Android)
                 {
                     _tcsReceiptValidation.SetResult(null);
                     return true;

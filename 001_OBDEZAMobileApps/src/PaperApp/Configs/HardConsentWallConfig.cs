@@ -1,7 +1,7 @@
 using OBDEZA.MobileApps.Components.GDPR;
 using OBDEZA.MobileApps.Utilities.Models;
 
-namespace OBDEZA.MobileApps.Paperapp.Configs
+namespace OBDEZA.MobileApps.PaperApp.Configs
 {
     public class HardConsentWallConfig : IHardConsentWallConfig
     {

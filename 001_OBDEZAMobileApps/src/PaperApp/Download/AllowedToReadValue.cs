@@ -7,6 +7,7 @@ namespace OBDEZA.MobileApps.PaperApp.Download
     {
         Replica,
 
-        Both
+        Both,
+        AllowedToRead = Both
     }
 }

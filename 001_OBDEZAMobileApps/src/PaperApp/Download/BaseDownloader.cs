@@ -24,12 +24,12 @@ namespace OBDEZA.MobileApps.PaperApp.Download
             _folderManager = folderManager;
         }
 
-        protected void PublishProgress(int totalPageCount, int pageFinishedCount, string publicationKey, DownloadType downloadType, bool optimizedDownload, PublicationPageData pageData)
+        protected void PublishProgress(int totalPageCount, int pageFinishedCount, string publicationKey, DownloadType downloadType, bool optimizedDownload = false, PublicationPageData pageData = null)
         {
             PublishProgress(totalPageCount, pageFinishedCount, publicationKey, downloadType == DownloadType.UserInitiated, optimizedDownload, pageData);
         }
 
-        protected void PublishProgress(int totalPageCount, int pageFinishedCount, string publicationKey, bool userInitiated, bool optimizedDownload, PublicationPageData pageData)
+        protected void PublishProgress(int totalPageCount, int pageFinishedCount, string publicationKey, bool userInitiated, bool optimizedDownload = false, PublicationPageData pageData = null)
         {
             // The count is raised to StartPageCount when the total is larger. For example, total
             // 20 with 2 finished reports 5, while total 4 with 2 finished stays 2, so the count

@@ -15,7 +15,7 @@ namespace OBDEZA.MobileApps.PaperApp.Download
     using Models;
     using PubSub;
     using Resources;
-    using Services.Network;
+    using OBDEZA.MobileApps.Services.Network;
     using Utilities.Diagnostics;
     using Utilities.Exceptions;
 
@@ -81,10 +81,10 @@ namespace OBDEZA.MobileApps.PaperApp.Download
                         }
 
                         var permission = _permissionToRead.CheckPermissionToRead();
-                        // Reading is blocked only when permission is NotAllowed and no replica
+                        // Reading is blocked only when only the replica reader is allowed and no replica
                         // exists; with a replica available the download goes ahead regardless of
                         // permission.
-                        if(permission == PermissionToReadState.NotAllowed && !replicaAvailable)
+                        if(permission == AllowedToReadValue.Replica && !replicaAvailable)
                         {
                             if(downloadType == DownloadType.UserInitiated)
                             {

@@ -11,7 +11,6 @@ using OBDEZA.MobileApps.PaperApp.Config.Settings;
 using OBDEZA.MobileApps.PaperApp.Config.Settings.Interfaces;
 using OBDEZA.MobileApps.PaperApp.Download.Models;
 using OBDEZA.MobileApps.PaperApp.Events;
-using OBDEZA.MobileApps.PaperApp.Extensions;
 using OBDEZA.MobileApps.PaperApp.Helpers;
 using OBDEZA.MobileApps.PaperApp.Helpers.ImageCache;
 using OBDEZA.MobileApps.PaperApp.Mappers;

@@ -144,7 +144,7 @@ namespace OBDEZA.MobileApps.PaperApp.Helpers
 
         private InternalLinkAction BuildMailAction(Dictionary<string, string> articleInfo)
         {
-            var linkAction = new InternalLinkAction(InternalLinkType.Mail);
+            var linkAction = new InternalLinkAction(InternalLinkType.CorrectionMail);
             var title = TryGetValueIgnoreCase(articleInfo, "title");
             linkAction.Title = $"{DisplayValues.Email_Correction} - {RemoveHtmlTags(title)}";
             var articleId = TryGetValueIgnoreCase(articleInfo, "articleid");

@@ -8,6 +8,9 @@ namespace OBDEZA.MobileApps.PaperApp.Helpers
         None,
         Sharing,
         NavigateExternalLink,
-        Mail
+        Mail,
+        CorrectionMail,
+        Regular = NavigateExternalLink,
+        Share = Sharing
     }
 }

@@ -3,7 +3,6 @@ using System.Linq;
 using OBDEZA.MobileApps.Data.Repository.Entities;
 using OBDEZA.MobileApps.PaperApp.Helpers.Grid;
 using OBDEZA.MobileApps.PaperApp.Screens.ViewModels;
-using OBDEZA.MobileApps.PaperApp.Screens.ViewModels.Abstracts;
 using Newtonsoft.Json;
 
 namespace OBDEZA.MobileApps.PaperApp.Mappers

@@ -2,7 +2,6 @@ namespace OBDEZA.MobileApps.PaperApp.Mappers
 {
     using OBDEZA.MobileApps.Data.Repository.Entities;
     using OBDEZA.MobileApps.Services.Models;
-    using OBDEZA.MobileApps.Utilities.Chronos;
     using OBDEZA.MobileApps.Utilities.Diagnostics;
     using Newtonsoft.Json;
     using System.Collections.Generic;

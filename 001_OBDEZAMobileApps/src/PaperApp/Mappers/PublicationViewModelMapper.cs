@@ -3,7 +3,6 @@ namespace OBDEZA.MobileApps.PaperApp.Mappers
     using OBDEZA.MobileApps.PaperApp.Download.Models;
     using OBDEZA.MobileApps.PaperApp.Events;
     using OBDEZA.MobileApps.PaperApp.Screens.ViewModels;
-    using OBDEZA.MobileApps.Utilities.Chronos;
 
     /// <summary>
     /// Publication View Model Mapper

@@ -5,7 +5,6 @@ using OBDEZA.MobileApps.Components.Tracking.Data.Content;
 using OBDEZA.MobileApps.Components.Tracking.Data.User;
 using OBDEZA.MobileApps.PaperApp.Config.Settings.Enums;
 using OBDEZA.MobileApps.PaperApp.Download;
-using OBDEZA.MobileApps.PaperApp.User;
 using OBDEZA.MobileApps.Services.Authentication;
 using OBDEZA.MobileApps.Services.Network;
 using OBDEZA.MobileApps.Utilities;

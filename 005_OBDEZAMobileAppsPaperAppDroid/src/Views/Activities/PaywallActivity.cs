@@ -30,7 +30,6 @@ using OBDEZA.MobileApps.Services.Network;
 using OBDEZA.MobileApps.Utilities;
 using OBDEZA.MobileApps.Utilities.Diagnostics;
 using Plugin.InAppBilling;
-using PageSuiteHttpUtils.NET;
 using Log = Android.Util.Log;
 using PaperAppResources = OBDEZA.MobileApps.PaperApp.Resources;
 using IEventTracker = OBDEZA.MobileApps.Components.Tracking.IEventTracker;
@@ -79,6 +78,29 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Activities
             _citySetting = App.Container.Resolve<Lazy<ICitySetting>>();
             _authStore = App.Container.Resolve<IAuthenticationHelperStore>();
             _signInWithCookiesBridge = App.Container.Resolve<SignInWithCookiesBridge>();
+        }
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.Paywall);
+            _publicationDate = Intent.GetStringExtra(PublicationDate);
+            _initialLoad = true;
+            _close = FindViewById<TextView>(Resource.Id.Paywall_Close);
+            _close.Click += Close_Click;
+            _progress = FindViewById<ProgressBar>(Resource.Id.Paywall_Progress);
+            _webview = FindViewById<ExtendedWebView>(Resource.Id.Paywall_WebView);
+            _client = new PaywallWebViewClient();
+            _client.LoginSucces += OnClientLoginSucces;
+            _client.Logout += OnClientLogout;
+            _client.BuyInAppPurchase += OnClientBuyInAppPurchase;
+            _client.PageLoaded += OnClientPageLoaded;
+            _client.LoadingPage += OnClientLoadingPage;
+            _client.MailToUrlClicked += OnClientMailToUrlClicked;
+            _client.TelephoneUrlClicked += OnClientTelephoneUrlClicked;
+            _webview.SetWebViewClient(_client);
+            _webview.Settings.JavaScriptEnabled = true;
+            _LoadPaperWall().Forget();
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using OBDEZA.MobileApps.PaperApp.Events;
 using Com.Lorrevio.Httputils;
-using Com.Lorrevio.Readersdk.Components.Listeners;
+using static Com.Lorrevio.Readersdk.Components.Listeners;
 using Java.Lang;
 
 namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Utilities

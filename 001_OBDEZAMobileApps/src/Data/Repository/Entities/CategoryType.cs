@@ -6,6 +6,8 @@ namespace OBDEZA.MobileApps.Data.Repository.Entities
     public enum CategoryType
     {
         Vitrine,
-        Archive
+        Archive,
+        Normal = Vitrine, // names used by the repository and the data appender
+        Automatic = Vitrine
     }
 }

@@ -46,9 +46,9 @@ namespace OBDEZA.MobileApps.PaperApp.Screens.Controllers
             }
 
 
-            url += $"&PLATFORM={(_deviceInformation.DevicePlatform == DevicePlatform.ANDROID ? @"ANDROID" : @"IOS")}";
+            url += $"&PLATFORM={(_deviceInformation.DevicePlatform == DevicePlatform.Android ? @"ANDROID" : @"IOS")}";
             // Android reports the version name and other platforms report the version code.
-            url += $"&APP_VERSIE={(_deviceInformation.DevicePlatform == DevicePlatform.ANDROID ? _deviceInformation.AppVersionName : _deviceInformation.AppVersionCode)}";
+            url += $"&APP_VERSIE={(_deviceInformation.DevicePlatform == DevicePlatform.Android ? _deviceInformation.AppVersionName : _deviceInformation.AppVersionCode)}";
             url += $"&OS_VERSIE={_deviceInformation.SystemVersion}";
             url += $"&DEViCEUUID={_deviceInformation.UniqueDeviceId}";
 
@@ -61,7 +61,7 @@ namespace OBDEZA.MobileApps.PaperApp.Screens.Controllers
 
             // On iOS, slashes and spaces are removed from the number before it goes into the tel:
             // link; other platforms keep the number as configured.
-            if (_deviceInformation.DevicePlatform == DevicePlatform.IOS)
+            if (_deviceInformation.DevicePlatform == DevicePlatform.iOS)
             {
                 number = number.Replace(@"/", string.Empty);
                 number = number.Replace(@" ", string.Empty);

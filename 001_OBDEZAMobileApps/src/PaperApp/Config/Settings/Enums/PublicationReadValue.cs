@@ -6,6 +6,8 @@ namespace OBDEZA.MobileApps.PaperApp.Config.Settings.Enums
         /// Order matters: BrandPublicationReadSetting 1 maps to Replica.
         /// </summary>
         TabletOptimized,
-        Replica
+        Replica,
+        Optimized = TabletOptimized,
+        DesktopOptimized = TabletOptimized
     }
 }

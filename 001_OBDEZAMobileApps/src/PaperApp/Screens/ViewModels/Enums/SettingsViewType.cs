@@ -10,6 +10,8 @@ namespace OBDEZA.MobileApps.PaperApp.Screens.ViewModels.Enums
         TechnicalInfo,
         Preview,
         PrivacyAndConditions,
-        LogBugOrImprovement
+        LogBugOrImprovement,
+        Login,
+        Profile
     }
 }

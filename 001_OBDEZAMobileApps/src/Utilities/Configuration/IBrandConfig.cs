@@ -1,0 +1,10 @@
+namespace OBDEZA.MobileApps.Utilities.Configuration
+{
+    public interface IBrandConfig
+    {
+        string TrackingURL { get; }
+        string SupportUrl { get; }
+        string PrivacyAndConditionsUrl { get; }
+        string PaywallUrl { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace OBDEZA.MobileApps.Utilities.Configuration
+{
+    public interface IPackageConfiguration
+    {
+        string PackageName { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace OBDEZA.MobileApps.Utilities.Diagnostics
+{
+    public enum LogLevel
+    {
+        Trace,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace OBDEZA.MobileApps.Utilities.Helpers
+{
+    /// <summary>
+    /// A lock that can be awaited; dispose the returned handle to release it.
+    /// </summary>
+    public class AsyncLock
+    {
+        private readonly SemaphoreSlim _semaphore = new SemaphoreSlim(1, 1);
+
+        public async Task<IDisposable> LockAsync()
+        {
+            await _semaphore.WaitAsync().ConfigureAwait(false);
+            return new Releaser(_semaphore);
+        }
+
+        private sealed class Releaser : IDisposable
+        {
+            private SemaphoreSlim _semaphore;
+
+            public Releaser(SemaphoreSlim semaphore)
+            {
+                _semaphore = semaphore;
+            }
+
+            public void Dispose()
+            {
+                Interlocked.Exchange(ref _semaphore, null)?.Release();
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace OBDEZA.MobileApps.Components.Helpers
+{
+    /// <summary>
+    /// The platform's clipboard.
+    /// </summary>
+    public interface IClipboardManager
+    {
+        void CopyToClipboard(string text);
+    }
+}

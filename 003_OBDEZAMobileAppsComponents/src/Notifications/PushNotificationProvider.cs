@@ -1,0 +1,7 @@
+namespace OBDEZA.MobileApps.Components.Notifications
+{
+    public enum PushNotificationProvider
+    {
+        Airship
+    }
+}

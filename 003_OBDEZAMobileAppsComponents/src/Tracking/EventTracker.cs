@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using OBDEZA.MobileApps.Services.Network;
+using OBDEZA.MobileApps.Utilities.Configuration;
+
+namespace OBDEZA.MobileApps.Components.Tracking
+{
+    /// <summary>
+    /// The app's event tracking: data layers go through the journaling tracking service to the
+    /// environment's tracker.
+    /// </summary>
+    public class EventTracker : IEventTracker
+    {
+        private readonly ITrackingService _trackingService;
+        private readonly ITrackingSender _sender;
+
+        public EventTracker(ITrackingService trackingService, IAppConfig appConfig, IHttpClientFactory httpClientFactory)
+        {
+            _trackingService = trackingService;
+            _sender = new HttpTrackingSender(appConfig, httpClientFactory);
+        }
+
+        public async Task Track(IDictionary<string, string> dataLayer)
+        {
+            await _trackingService.TrackEvent(dataLayer).ConfigureAwait(false);
+            await _trackingService.SendQueued(_sender).ConfigureAwait(false);
+        }
+
+        public Task Queue(IDictionary<string, string> dataLayer)
+        {
+            return _trackingService.TrackEvent(dataLayer);
+        }
+    }
+}
