@@ -13,6 +13,7 @@ namespace Xamarin.Android.Net
     public class AndroidClientHandler : HttpClientHandler
     {
         private static Dictionary<string, string> _hosts;
+        private static string _hostsSetting;
 
         public AndroidClientHandler() { }
 
@@ -26,9 +27,9 @@ namespace Xamarin.Android.Net
         {
             get
             {
-                if (_hosts != null) return _hosts;
-                var map = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 var setting = Environment.GetEnvironmentVariable("PAPERAPP_HOSTS");
+                if (_hosts != null && setting == _hostsSetting) return _hosts;
+                var map = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 if (!string.IsNullOrWhiteSpace(setting))
                 {
                     foreach (var entry in setting.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries))
@@ -39,6 +40,7 @@ namespace Xamarin.Android.Net
                     }
                 }
                 _hosts = map;
+                _hostsSetting = setting;
                 return map;
             }
         }

@@ -17,12 +17,12 @@ namespace PaperApp.Tests.App
     /// The app as the device starts it. One class, so its tests share the one process-wide app
     /// (container, device data folder) and never run side by side.
     /// </summary>
+    [Collection("AndroidDevice")]
     public class AppStartTests
     {
-        static AppStartTests()
+        public AppStartTests()
         {
-            Device.DataFolder = Path.Combine(Path.GetTempPath(), "paperapp-app-" + Guid.NewGuid().ToString("N"));
-            AppResources.AppAssembly = typeof(PaperAppApplication).Assembly;
+            PaperApp.Tests.Device.DeviceSession.Start();
         }
 
         /// <summary>
@@ -65,9 +65,6 @@ namespace PaperApp.Tests.App
         [Fact]
         public void Launcher_opens_the_introduction_on_first_run_and_the_main_screen_after()
         {
-            if (ActivityManager.Application == null)
-                ActivityManager.StartApplication(typeof(PaperAppApplication));
-
             var firstRun = DroidApp.Container.Resolve<IFirstRunSetting>();
 
             firstRun.IsFirstRun = false;
