@@ -293,22 +293,20 @@ namespace NewsApi
         {
             public string LatestVersion { get; set; }
             public string MinimumVersion { get; set; }
-            public string DownloadingAllowedFrom { get; set; }
             public string Message { get; set; }
             public string StoreUrl { get; set; }
         }
 
-        /// <summary>UpdateType: None, Optional (older than latest), Forced (older than minimum), DownloadingNotAllowed.</summary>
-        public object VersionInfo(string appVersion)
+        /// <summary>
+        /// The update information of one platform as the app reads it (GET {api}/version/{platform}):
+        /// the newest version in the store and the oldest one that may still download editions. The
+        /// app compares them with its own version; null for a platform the data folder doesn't list.
+        /// </summary>
+        public object VersionInfo(string platform)
         {
-            var v = JsonSerializer.Deserialize<VersionFile>(File.ReadAllText(Path.Combine(_catalogue.Folder, "version.json")), Catalogue.ReadOptions);
-            Version.TryParse(appVersion ?? string.Empty, out var current);
-            current ??= new Version(0, 0);
-            var type = current < Version.Parse(v.DownloadingAllowedFrom) ? "DownloadingNotAllowed"
-                : current < Version.Parse(v.MinimumVersion) ? "Forced"
-                : current < Version.Parse(v.LatestVersion) ? "Optional"
-                : "None";
-            return new { UpdateType = type, CurrentVersion = current.ToString(), v.LatestVersion, v.MinimumVersion, v.Message, v.StoreUrl };
+            var all = JsonSerializer.Deserialize<Dictionary<string, VersionFile>>(File.ReadAllText(Path.Combine(_catalogue.Folder, "version.json")), Catalogue.ReadOptions);
+            var v = all.FirstOrDefault(p => string.Equals(p.Key, platform, StringComparison.OrdinalIgnoreCase)).Value;
+            return v == null ? null : new { v.LatestVersion, v.MinimumVersion, v.Message, v.StoreUrl };
         }
     }
 }

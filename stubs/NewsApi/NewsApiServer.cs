@@ -7,6 +7,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -57,6 +58,19 @@ namespace NewsApi
                 Hit("requests");
                 Console.WriteLine($"{ctx.Request.Method} {ctx.Request.Host}{ctx.Request.Path}{ctx.Request.QueryString} -> {ctx.Response.StatusCode}");
             });
+
+            // A reader who has not chosen a city yet sends an empty zip ("publication/?", "publication/archive/?",
+            // "publication/archive/1/?"): the catalogue's first region answers. Routing runs after this rewrite.
+            app.Use(async (ctx, next) =>
+            {
+                var path = ctx.Request.Path.Value ?? string.Empty;
+                if (path == "/api/v2/publication/" || path == "/api/v2/publication/archive/" || Regex.IsMatch(path, @"^/api/v2/publication/archive/\d+/$"))
+                {
+                    ctx.Request.Path = path + Load().File.Regions.First().Zip;
+                }
+                await next();
+            });
+            app.UseRouting();
 
             app.MapGet("/_stats", () => Results.Json(counts.OrderBy(c => c.Key).ToDictionary(c => c.Key, c => c.Value), Json));
 
@@ -131,7 +145,12 @@ namespace NewsApi
                 var share = kind == "article" || kind == "external" ? new Answers(Load()).Share(id) : null;
                 return share == null ? NotFound("article " + id) : Results.Json(share, Json);
             });
-            app.MapGet("/api/v2/version", (HttpRequest r) => Results.Json(new Answers(Load()).VersionInfo(r.Query["version"]), Json));
+            app.MapGet("/api/v2/version/{platform}", (string platform) =>
+            {
+                Hit("version");
+                var info = new Answers(Load()).VersionInfo(platform);
+                return info == null ? NotFound("platform " + platform) : Results.Json(info, Json);
+            });
             app.MapGet("/api/v2/authentication/setcookies", () => Anonymous());
 
             // Ad storage and ad server (shared.publisher.example/paperapp/dfp/prod)

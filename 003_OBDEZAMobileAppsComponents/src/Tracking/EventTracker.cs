@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using OBDEZA.MobileApps.Services.Network;
+using OBDEZA.MobileApps.Utilities;
 using OBDEZA.MobileApps.Utilities.Configuration;
 
 namespace OBDEZA.MobileApps.Components.Tracking
@@ -26,9 +27,14 @@ namespace OBDEZA.MobileApps.Components.Tracking
             await _trackingService.SendQueued(_sender).ConfigureAwait(false);
         }
 
-        public Task Queue(IDictionary<string, string> dataLayer)
+        /// <summary>
+        /// Returns once the data layer is journaled; sending follows in the background, also when it
+        /// is the first data layer of the process (e.g. the app is closed before anything was tracked).
+        /// </summary>
+        public async Task Queue(IDictionary<string, string> dataLayer)
         {
-            return _trackingService.TrackEvent(dataLayer);
+            await _trackingService.TrackEvent(dataLayer).ConfigureAwait(false);
+            _trackingService.SendQueued(_sender).Forget();
         }
     }
 }

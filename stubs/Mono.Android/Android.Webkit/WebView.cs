@@ -208,6 +208,9 @@ namespace Android.Webkit
 
         protected WebView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
+        /// <summary>A page takes every touch while the view is enabled, as Android's WebView does.</summary>
+        public override bool OnTouchEvent(MotionEvent e) => Enabled || base.OnTouchEvent(e);
+
         public WebSettings Settings { get; } = new WebSettings();
         public WebViewClient WebViewClient { get; private set; } = new WebViewClient();
         public WebChromeClient WebChromeClient { get; private set; }
@@ -239,6 +242,11 @@ namespace Android.Webkit
         {
             _scripts.Add(script);
             if (_scripts.Count > 50) _scripts.RemoveAt(0);
+            // HTML the app hands the page's script (JSON strings) is what the script would insert:
+            // its links become tappable, as on a rendered page.
+            var added = Regex.Matches(script.Replace("\\\"", "\"").Replace("\\/", "/"), "<a\\s[^>]*href\\s*=\\s*\"([^\"]+)\"", RegexOptions.IgnoreCase)
+                .Cast<Match>().Select(m => System.Net.WebUtility.HtmlDecode(m.Groups[1].Value)).Where(l => !Links.Contains(l)).ToList();
+            if (added.Count > 0) Links = Links.Concat(added).Distinct().ToList();
             if (resultCallback != null)
                 UiThread.Post(() => resultCallback.OnReceiveValue(new Java.Lang.String("null")));
         }

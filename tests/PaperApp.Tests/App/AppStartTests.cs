@@ -60,7 +60,7 @@ namespace PaperApp.Tests.App
 
         /// <summary>
         /// The launcher sends a first run to the introduction, and any later start to the main
-        /// screen (no splash ad is on offer here).
+        /// screen (after the splash ad, when one is on offer).
         /// </summary>
         [Fact]
         public void Launcher_opens_the_introduction_on_first_run_and_the_main_screen_after()
@@ -69,10 +69,8 @@ namespace PaperApp.Tests.App
 
             firstRun.IsFirstRun = false;
             ActivityManager.Launch(typeof(SplashActivity), 20000);
-            // The splash ad is asked for over the network first, so the main screen comes later.
-            for (var waited = 0; !(ActivityManager.Top is MainActivity) && waited < 30000; waited += 300)
-                UiThread.WaitUntilIdle(300, 10000);
-            Assert.IsType<MainActivity>(ActivityManager.Top);
+            // The splash ad shows first, so the main screen comes later.
+            Assert.True(PaperApp.Tests.Device.DeviceSession.WaitFor(() => ActivityManager.Top is MainActivity, 30000));
 
             firstRun.IsFirstRun = true;
             ActivityManager.Launch(typeof(SplashActivity), 20000);

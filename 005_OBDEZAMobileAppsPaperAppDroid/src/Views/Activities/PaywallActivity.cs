@@ -101,6 +101,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Activities
             _webview.SetWebViewClient(_client);
             _webview.Settings.JavaScriptEnabled = true;
             _LoadPaperWall().Forget();
+            _viewTracker.TrackView(_dataLayerFactory.Value.BuildPaywall()).Forget();
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ using OBDEZA.MobileApps.PaperApp.Advertisement;
 using OBDEZA.MobileApps.PaperApp.Config.Settings;
 using OBDEZA.MobileApps.PaperApp.Droid.Bootstrap;
 using OBDEZA.MobileApps.PaperApp.Droid.Extensions;
+using OBDEZA.MobileApps.PaperApp.Resources;
 using OBDEZA.MobileApps.PaperApp.Screens.Controllers;
 using OBDEZA.MobileApps.Utilities;
 using OBDEZA.MobileApps.Utilities.Diagnostics;
@@ -23,7 +24,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Activities
     [Activity(MainLauncher = true, NoHistory = true)]
     public class SplashActivity : BaseActivity
     {
-        private const int DefaultAdSeconds = 3;
+        private const int DefaultAdMilliseconds = 3000;
 
         private readonly IFirstRunSetting _firstRunSetting;
         private readonly Lazy<SplashAdContainerController> _splashAdController;
@@ -65,6 +66,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Activities
             SetContentView(Resource.Layout.Splash);
             _adImage = FindViewById<ImageView>(Resource.Id.Splash_AdImage);
             _skip = FindViewById<TextView>(Resource.Id.Splash_Skip);
+            _skip.Text = DisplayValues.Close;
             _skip.Visibility = ViewStates.Gone;
             _skip.Click += OnSkipClicked;
             _adImage.Click += OnAdClicked;
@@ -104,8 +106,9 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Activities
                 _splashAdController.Value.SplashAdShown(ad.TrackerHref);
             });
 
-            var seconds = ad.Duration > 0 ? ad.Duration : DefaultAdSeconds;
-            await Task.Delay(TimeSpan.FromSeconds(seconds));
+            // The ad service gives the duration in milliseconds.
+            var milliseconds = ad.Duration > 0 ? ad.Duration : DefaultAdMilliseconds;
+            await Task.Delay(milliseconds);
             RunOnUiThread(ContinueToMain);
         }
 
