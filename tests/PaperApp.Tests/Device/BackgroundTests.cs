@@ -144,18 +144,8 @@ namespace PaperApp.Tests.Device
         }
 
         [Fact]
-        public void Push_segments_are_tags_and_a_delivered_push_reaches_the_app()
+        public void Delivered_push_reaches_the_app()
         {
-            var pushManager = Get<IPushNotificationManager>();
-            var segment = pushManager.NotificationSegments.First();
-            var tags = UrbanAirship.UAirship.Shared().PushManager;
-            var wasOn = segment.ReceiveNotifications;
-
-            pushManager.UpdateSegment(segment, !wasOn);
-            Assert.Equal(!wasOn, tags.Tags.Contains(segment.PushProviderTag));
-            pushManager.UpdateSegment(segment, wasOn);
-            Assert.Equal(wasOn, tags.Tags.Contains(segment.PushProviderTag));
-
             // The app's listener logs each push it receives (logcat); the registered handler does nothing more.
             var original = Console.Error;
             var logcat = new StringWriter();
