@@ -78,16 +78,6 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Activities
             Finish();
         }
 
-        public override bool OnOptionsItemSelected(IMenuItem item)
-        {
-            if (item.ItemId == Android.Resource.Id.Home)
-            {
-                Finish();
-                return true;
-            }
-            return base.OnOptionsItemSelected(item);
-        }
-
         protected override void OnDestroy()
         {
             base.OnDestroy();

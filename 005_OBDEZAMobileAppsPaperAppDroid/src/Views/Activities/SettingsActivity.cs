@@ -111,15 +111,5 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Activities
 
             SupportFragmentManager.BeginTransaction().Replace(Resource.Id.Settings_Container, page).CommitAllowingStateLoss();
         }
-
-        public override bool OnOptionsItemSelected(IMenuItem item)
-        {
-            if (item.ItemId == Android.Resource.Id.Home)
-            {
-                Finish();
-                return true;
-            }
-            return base.OnOptionsItemSelected(item);
-        }
     }
 }
