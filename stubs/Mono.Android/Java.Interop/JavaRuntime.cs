@@ -112,6 +112,25 @@ namespace Java.Interop
             }
         }
 
+        /// <summary>
+        /// The handle of a peer: a peer created from managed code is its own Java-side object and
+        /// gets its handle on first use (under gate); any other peer has the handle it was given.
+        /// </summary>
+        public static IntPtr PeerHandle(ref IntPtr handle, bool selfPeer, object peer, object gate)
+        {
+            if (handle == IntPtr.Zero && selfPeer)
+            {
+                lock (gate)
+                {
+                    if (handle == IntPtr.Zero)
+                    {
+                        handle = NewRef(peer);
+                    }
+                }
+            }
+            return handle;
+        }
+
         public static object Target(IntPtr handle)
         {
             if (handle == IntPtr.Zero) return null;

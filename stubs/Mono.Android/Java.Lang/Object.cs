@@ -30,23 +30,7 @@ namespace Java.Lang
             SetHandle(handle, transfer);
         }
 
-        public IntPtr Handle
-        {
-            get
-            {
-                if (_handle == IntPtr.Zero && _selfPeer)
-                {
-                    lock (_members)
-                    {
-                        if (_handle == IntPtr.Zero)
-                        {
-                            _handle = JavaHandles.NewRef(this);
-                        }
-                    }
-                }
-                return _handle;
-            }
-        }
+        public IntPtr Handle => JavaHandles.PeerHandle(ref _handle, _selfPeer, this, _members);
 
         public JniObjectReference PeerReference => new JniObjectReference(Handle);
 
