@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -6,6 +7,7 @@ using Android.Views;
 using AndroidStandIn;
 using Microsoft.AspNetCore.Builder;
 using OBDEZA.MobileApps.PaperApp.Droid;
+using OBDEZA.MobileApps.PaperApp.Droid.Views.Activities;
 using Xunit;
 
 namespace PaperApp.Tests.Device
@@ -67,6 +69,26 @@ namespace PaperApp.Tests.Device
         /// <summary>The view of the top activity with this Resource.Id name.</summary>
         public static T Find<T>(string idName) where T : View =>
             UiThread.Invoke(() => ActivityManager.Top?.FindViewById<T>(AppResources.ViewId(idName)));
+
+        /// <summary>Closes every screen and opens the main screen afresh.</summary>
+        public static MainActivity OpenMain()
+        {
+            ActivityManager.FinishAll();
+            UiThread.WaitUntilIdle(200, 5000);
+            ActivityManager.Launch(typeof(MainActivity), 20000);
+            Assert.True(WaitFor(() => ActivityManager.Top is MainActivity));
+            return (MainActivity)ActivityManager.Top;
+        }
+
+        /// <summary>The view and all views below it.</summary>
+        public static IEnumerable<View> All(View view)
+        {
+            yield return view;
+            if (view is ViewGroup group)
+                for (var i = 0; i < group.ChildCount; i++)
+                    foreach (var child in All(group.GetChildAt(i)))
+                        yield return child;
+        }
 
         /// <summary>Taps a view on the UI thread, as a finger would.</summary>
         public static void Tap(View view)

@@ -151,11 +151,9 @@ namespace PaperApp.Tests.Device
 
         private static MainActivity OpenMain()
         {
-            ActivityManager.FinishAll();
-            UiThread.WaitUntilIdle(200, 5000);
-            ActivityManager.Launch(typeof(MainActivity), 20000);
-            Assert.True(WaitFor(() => ActivityManager.Top is MainActivity main && Cells(main).Count > 1));
-            return (MainActivity)ActivityManager.Top;
+            var main = DeviceSession.OpenMain();
+            Assert.True(WaitFor(() => Cells(main).Count > 1));
+            return main;
         }
 
         /// <summary>The region's daily covers, newest first: 1 is yesterday's (free) edition.</summary>
@@ -214,15 +212,6 @@ namespace PaperApp.Tests.Device
             Assert.True(WaitFor(() => dialogs.Current != null));
             UiThread.Invoke(() => dialogs.Current.Answer(button));
             UiThread.WaitUntilIdle(200, 5000);
-        }
-
-        private static IEnumerable<View> All(View view)
-        {
-            yield return view;
-            if (view is ViewGroup group)
-                for (var i = 0; i < group.ChildCount; i++)
-                    foreach (var child in All(group.GetChildAt(i)))
-                        yield return child;
         }
     }
 }

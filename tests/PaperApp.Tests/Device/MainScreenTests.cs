@@ -64,7 +64,7 @@ namespace PaperApp.Tests.Device
 
             Assert.True(WaitFor(() =>
             {
-                var cells = All(main).OfType<PublicationGridCellView>().ToList();
+                var cells = MainContent(main).OfType<PublicationGridCellView>().ToList();
                 return cells.Select(c => c.Publication.PublicationCode + "@" + c.Publication.PublicationDate.ToString("yyyyMMdd"))
                            .OrderBy(k => k).SequenceEqual(expected)
                        && cells.All(c => All(c).OfType<ImageView>().First().Drawable is BitmapDrawable);
@@ -80,7 +80,7 @@ namespace PaperApp.Tests.Device
             RecyclerView list = null;
             Assert.True(WaitFor(() =>
             {
-                var category = All(main).OfType<ArchiveCategoryView>()
+                var category = MainContent(main).OfType<ArchiveCategoryView>()
                     .FirstOrDefault(c => All(c).OfType<TextView>().Any(t => t.Text == "Krant"));
                 list = category == null ? null : All(category).OfType<RecyclerView>().First();
                 adapter = list?.GetAdapter() as CoverItemAdapter;
@@ -113,7 +113,7 @@ namespace PaperApp.Tests.Device
                 Assert.Equal("3600", city.ZipCode);
                 Assert.True(WaitFor(() =>
                 {
-                    var codes = All(main).OfType<PublicationGridCellView>().Select(c => c.Publication.PublicationCode).ToList();
+                    var codes = MainContent(main).OfType<PublicationGridCellView>().Select(c => c.Publication.PublicationCode).ToList();
                     return ActivityManager.Top == main && codes.Contains("NB_LIM") && !codes.Contains("NB_ANT");
                 }));
             }
@@ -124,25 +124,7 @@ namespace PaperApp.Tests.Device
             }
         }
 
-        private static MainActivity OpenMain()
-        {
-            ActivityManager.FinishAll();
-            UiThread.WaitUntilIdle(200, 5000);
-            ActivityManager.Launch(typeof(MainActivity), 20000);
-            Assert.True(WaitFor(() => ActivityManager.Top is MainActivity));
-            return (MainActivity)ActivityManager.Top;
-        }
-
-        private static IEnumerable<View> All(View view)
-        {
-            yield return view;
-            if (view is ViewGroup group)
-                for (var i = 0; i < group.ChildCount; i++)
-                    foreach (var child in All(group.GetChildAt(i)))
-                        yield return child;
-        }
-
-        private static IEnumerable<View> All(MainActivity main) => All(main.FindViewById<View>(AppResources.ViewId("Main_Content")));
+        private static IEnumerable<View> MainContent(MainActivity main) => All(main.FindViewById<View>(AppResources.ViewId("Main_Content")));
 
         private static string Get(string path) => Http.GetStringAsync(ServerUrl + path).GetAwaiter().GetResult();
 

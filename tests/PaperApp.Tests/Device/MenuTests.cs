@@ -67,13 +67,5 @@ namespace PaperApp.Tests.Device
                 ActivityManager.ExternalIntent -= record;
             }
         }
-
-        private static void OpenMain()
-        {
-            ActivityManager.FinishAll();
-            UiThread.WaitUntilIdle(200, 5000);
-            ActivityManager.Launch(typeof(MainActivity), 20000);
-            Assert.True(WaitFor(() => ActivityManager.Top is MainActivity));
-        }
     }
 }

@@ -133,14 +133,6 @@ namespace PaperApp.Tests.Device
             }
         }
 
-        private static void OpenMain()
-        {
-            ActivityManager.FinishAll();
-            UiThread.WaitUntilIdle(200, 5000);
-            ActivityManager.Launch(typeof(MainActivity), 20000);
-            Assert.True(WaitFor(() => ActivityManager.Top is MainActivity));
-        }
-
         private static void OpenSettings()
         {
             OpenMain();
