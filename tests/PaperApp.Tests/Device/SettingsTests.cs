@@ -18,6 +18,7 @@ using OBDEZA.MobileApps.PaperApp.Config.Settings;
 using OBDEZA.MobileApps.PaperApp.Droid.Views.Activities;
 using OBDEZA.MobileApps.PaperApp.Droid.Views.Adapters;
 using OBDEZA.MobileApps.PaperApp.Resources;
+using OBDEZA.MobileApps.Services.Authentication;
 using OBDEZA.MobileApps.Utilities;
 using Plugin.InAppBilling;
 using Plugin.InAppBilling.Abstractions;
@@ -67,6 +68,27 @@ namespace PaperApp.Tests.Device
             Assert.Equal(!wasOn, tags.Tags.Contains(tag));
             UiThread.Invoke(() => segment.PerformClick());
             Assert.Equal(wasOn, tags.Tags.Contains(tag));
+        }
+
+        [Fact]
+        public void Show_all_in_the_preview_page_is_stored()
+        {
+            // Sign-in is not rebuilt: the account with the preview right is stored as the identity service would.
+            var accounts = DroidApp.Container.Resolve<IAccountRepository>();
+            accounts.SaveAccount(new AuthenticationResult { Authenticated = true, AccountId = "preview", HasPreviewRight = true });
+            var setting = DroidApp.Container.Resolve<IPreviewSetting>();
+            try
+            {
+                var showAll = (CheckBoxPreference)OpenPage(DisplayValues.Settings_Preview).FindPreference("CheckBoxPreference_FragmentPreviewPreference");
+                Assert.False(showAll.Checked);
+                UiThread.Invoke(() => showAll.PerformClick());
+                Assert.True(setting.Enabled);
+            }
+            finally
+            {
+                setting.Enabled = false;
+                accounts.DeleteAccount();
+            }
         }
 
         [Fact]
