@@ -24,6 +24,7 @@ namespace AndroidHost
             "  answer BUTTON       answer the open dialog (button text or number)\n" +
             "  js NAME ARGS        call a web view's JavaScript interface method (NAME = method or iface.method)\n" +
             "  push MESSAGE        deliver a push notification\n" +
+            "  ID#K                in tap, type and swipe: the K-th view on screen with that id (a plain ID is the first)\n" +
             "  background | foreground | wait SECONDS | network on|off|wifi|mobile | screen | help | quit";
 
         public bool Run(string line)
@@ -112,9 +113,17 @@ namespace AndroidHost
                 foreach (var x in Visible(c)) yield return x;
         }
 
+        /// <summary>A view by id name ("ID#K" is the K-th on screen with that id, 1-based) or by its text.</summary>
         private static View FindView(string name)
         {
             var views = Visible(Top.DecorView).ToList();
+            var hash = name.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(name.Substring(hash + 1), NumberStyles.None, CultureInfo.InvariantCulture, out var k) && k >= 1)
+            {
+                var id = name.Substring(0, hash);
+                var same = views.Where(v => string.Equals(Screen.IdName(v.Id), id, StringComparison.OrdinalIgnoreCase)).ToList();
+                if (same.Count > 0) return k <= same.Count ? same[k - 1] : throw new InvalidOperationException($"only {same.Count} views '{id}' on screen");
+            }
             var byId = views.FirstOrDefault(v => Screen.IdName(v.Id) == name)
                 ?? views.FirstOrDefault(v => string.Equals(Screen.IdName(v.Id), name, StringComparison.OrdinalIgnoreCase));
             if (byId != null) return byId;
@@ -197,7 +206,7 @@ namespace AndroidHost
                             holder = rv.FindViewHolderForAdapterPosition(index.Value);
                         }
                         if (holder == null) throw new InvalidOperationException($"{name} has no item {index}");
-                        TapView(holder.ItemView);
+                        TapItem(holder.ItemView);
                         return;
                     case Android.Support.V4.View.ViewPager pager:
                         pager.SetCurrentItem(index.Value, true);
@@ -217,6 +226,10 @@ namespace AndroidHost
             }
             TapView(view);
         }
+
+        /// <summary>A tap on a list item lands on its outermost view that takes touches (the item's own area, not a button in it).</summary>
+        private static void TapItem(View item) =>
+            TapView(Visible(item).FirstOrDefault(v => v.Clickable || v.HasOnClickListeners) ?? item);
 
         /// <summary>A touch goes to the view under the finger and bubbles up until a view takes it.</summary>
         private static void TapView(View view)
