@@ -109,40 +109,37 @@ namespace OBDEZA.MobileApps.PaperApp.Droid
             public const int Reader = 2130968588;
 
             // aapt resource value: 0x7F04000D
-            public const int ReplicaPage = 2130968589;
+            public const int ReplicaReader = 2130968589;
 
             // aapt resource value: 0x7F04000E
-            public const int ReplicaReader = 2130968590;
+            public const int RvCoverItem = 2130968590;
 
             // aapt resource value: 0x7F04000F
-            public const int RvCoverItem = 2130968591;
+            public const int RvCoverLoadMore = 2130968591;
 
             // aapt resource value: 0x7F040010
-            public const int RvCoverLoadMore = 2130968592;
+            public const int Settings = 2130968592;
 
             // aapt resource value: 0x7F040011
-            public const int Settings = 2130968593;
+            public const int Shared_PreferencesWrapper = 2130968593;
 
             // aapt resource value: 0x7F040012
-            public const int Shared_PreferencesWrapper = 2130968594;
+            public const int Splash = 2130968594;
 
             // aapt resource value: 0x7F040013
-            public const int Splash = 2130968595;
+            public const int ToolBarProgressSmallView = 2130968595;
 
             // aapt resource value: 0x7F040014
-            public const int ToolBarProgressSmallView = 2130968596;
+            public const int empty_state = 2130968596;
 
             // aapt resource value: 0x7F040015
-            public const int empty_state = 2130968597;
+            public const int layout_introduction_finalslide = 2130968597;
 
             // aapt resource value: 0x7F040016
-            public const int layout_introduction_finalslide = 2130968598;
+            public const int layout_introduction_slide = 2130968598;
 
             // aapt resource value: 0x7F040017
-            public const int layout_introduction_slide = 2130968599;
-
-            // aapt resource value: 0x7F040018
-            public const int layout_menu_item = 2130968600;
+            public const int layout_menu_item = 2130968599;
 
             private Layout()
             {
@@ -359,88 +356,85 @@ namespace OBDEZA.MobileApps.PaperApp.Droid
             public const int ReadingPreferenceTextView = 2131230767;
 
             // aapt resource value: 0x7F080030
-            public const int ReplicaPage_Image = 2131230768;
+            public const int ReplicaReader_Container = 2131230768;
 
             // aapt resource value: 0x7F080031
             public const int ReplicaReader_PageNumber = 2131230769;
 
             // aapt resource value: 0x7F080032
-            public const int ReplicaReader_Pager = 2131230770;
+            public const int ReplicaReader_Toolbar = 2131230770;
 
             // aapt resource value: 0x7F080033
-            public const int ReplicaReader_Toolbar = 2131230771;
+            public const int SettingsLayout = 2131230771;
 
             // aapt resource value: 0x7F080034
-            public const int SettingsLayout = 2131230772;
+            public const int SettingsTextView = 2131230772;
 
             // aapt resource value: 0x7F080035
-            public const int SettingsTextView = 2131230773;
+            public const int Settings_AppSize = 2131230773;
 
             // aapt resource value: 0x7F080036
-            public const int Settings_AppSize = 2131230774;
+            public const int Settings_Container = 2131230774;
 
             // aapt resource value: 0x7F080037
-            public const int Settings_Container = 2131230775;
+            public const int Settings_MenuList = 2131230775;
 
             // aapt resource value: 0x7F080038
-            public const int Settings_MenuList = 2131230776;
+            public const int Settings_Toolbar = 2131230776;
 
             // aapt resource value: 0x7F080039
-            public const int Settings_Toolbar = 2131230777;
+            public const int Splash_AdImage = 2131230777;
 
             // aapt resource value: 0x7F08003A
-            public const int Splash_AdImage = 2131230778;
+            public const int Splash_Skip = 2131230778;
 
             // aapt resource value: 0x7F08003B
-            public const int Splash_Skip = 2131230779;
+            public const int SwitchRegionLayout = 2131230779;
 
             // aapt resource value: 0x7F08003C
-            public const int SwitchRegionLayout = 2131230780;
+            public const int SwitchRegionTextView = 2131230780;
 
             // aapt resource value: 0x7F08003D
-            public const int SwitchRegionTextView = 2131230781;
+            public const int TextContaner = 2131230781;
 
             // aapt resource value: 0x7F08003E
-            public const int TextContaner = 2131230782;
+            public const int View_Publication = 2131230782;
 
             // aapt resource value: 0x7F08003F
-            public const int View_Publication = 2131230783;
+            public const int content = 2131230783;
 
             // aapt resource value: 0x7F080040
-            public const int content = 2131230784;
+            public const int hscroll_columnheader = 2131230784;
 
             // aapt resource value: 0x7F080041
-            public const int hscroll_columnheader = 2131230785;
+            public const int introFinalText = 2131230785;
 
             // aapt resource value: 0x7F080042
-            public const int introFinalText = 2131230786;
+            public const int introText = 2131230786;
 
             // aapt resource value: 0x7F080043
-            public const int introText = 2131230787;
+            public const int introTitle = 2131230787;
 
             // aapt resource value: 0x7F080044
-            public const int introTitle = 2131230788;
+            public const int ll_columnheader_content = 2131230788;
 
             // aapt resource value: 0x7F080045
-            public const int ll_columnheader_content = 2131230789;
+            public const int progressBar = 2131230789;
 
             // aapt resource value: 0x7F080046
-            public const int progressBar = 2131230790;
+            public const int progressDownloadSpace = 2131230790;
 
             // aapt resource value: 0x7F080047
-            public const int progressDownloadSpace = 2131230791;
+            public const int startButton = 2131230791;
 
             // aapt resource value: 0x7F080048
-            public const int startButton = 2131230792;
+            public const int tv_appsize_delete_all = 2131230792;
 
             // aapt resource value: 0x7F080049
-            public const int tv_appsize_delete_all = 2131230793;
+            public const int tv_appsize_publications = 2131230793;
 
             // aapt resource value: 0x7F08004A
-            public const int tv_appsize_publications = 2131230794;
-
-            // aapt resource value: 0x7F08004B
-            public const int tv_appsize_total = 2131230795;
+            public const int tv_appsize_total = 2131230794;
 
             private Id()
             {

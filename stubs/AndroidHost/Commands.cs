@@ -20,7 +20,7 @@ namespace AndroidHost
             "                      a preference by key (N = choice of a list preference), a menu item, or 'home'\n" +
             "  type ID TEXT        type into a text field (end TEXT with \\n to press the keyboard's action key)\n" +
             "  back | menu         the back key; the menu key (opens the drawer, or the options menu)\n" +
-            "  swipe ID DIR        DIR = left|right|up|down on a pager, list, scroll view or refresh layout\n" +
+            "  swipe ID DIR        DIR = left|right|up|down on a pager, list, scroll view or refresh layout (or one in ID)\n" +
             "  answer BUTTON       answer the open dialog (button text or number)\n" +
             "  js NAME ARGS        call a web view's JavaScript interface method (NAME = method or iface.method)\n" +
             "  push MESSAGE        deliver a push notification\n" +
@@ -328,6 +328,8 @@ namespace AndroidHost
             var name = arg.Substring(0, space).Trim();
             var dir = arg.Substring(space + 1).Trim().ToLowerInvariant();
             var view = FindView(name) ?? throw new InvalidOperationException($"nothing named '{name}' on screen");
+            // A swipe over a container (a fragment's frame, say) moves the first scrolling view under the finger.
+            if (!Scrolls(view) && !(view is Android.Support.V4.Widget.SwipeRefreshLayout)) view = Visible(view).FirstOrDefault(Scrolls) ?? view;
             var forward = dir == "left" || dir == "up";
             bool moved;
             switch (view)
@@ -355,6 +357,9 @@ namespace AndroidHost
             }
             if (!moved) Console.WriteLine("(already at the end)");
         }
+
+        private static bool Scrolls(View v) =>
+            v is Android.Support.V4.View.ViewPager || v is Android.Support.V7.Widget.RecyclerView || v is HorizontalScrollView || v is ScrollView;
 
         private static void Answer(string button)
         {

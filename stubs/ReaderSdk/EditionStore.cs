@@ -74,6 +74,15 @@ namespace ReaderSdk
             return EditionStubClass.Create(editionGuid, publicationGuid, numberOfPages);
         }
 
+        /// <summary>The stored pages of an edition, in page order (none when it is not stored).</summary>
+        public static List<string> Pages(string editionGuid)
+        {
+            var folder = FolderOf(editionGuid);
+            return Directory.Exists(folder)
+                ? Directory.GetFiles(folder, "page*").OrderBy(f => f, StringComparer.Ordinal).ToList()
+                : new List<string>();
+        }
+
         public static long Size(string editionGuid) => FolderSize(FolderOf(editionGuid));
 
         public static long TotalSize() => FolderSize(Root);

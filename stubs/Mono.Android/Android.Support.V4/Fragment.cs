@@ -13,6 +13,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using AndroidStandIn;
+using Java.Interop;
 
 namespace Android.Support.V4.App
 {
@@ -129,7 +130,16 @@ namespace Android.Support.V4.App
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
-        public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+        /// <summary>
+        /// Java's onCreateView: a bound fragment whose Java class is replaced (not a managed
+        /// subclass) gets its view from that class's onCreateView; any other fragment has none.
+        /// </summary>
+        public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) =>
+            JavaHandles.JavaSide(this) is JavaInstance java && JavaClasses.HasMember(java.ClassName, "onCreateView." + OnCreateViewSignature)
+                ? (Android.Views.View)JavaClasses.CallMethod(java, "onCreateView", OnCreateViewSignature, inflater, container, savedInstanceState)
+                : null;
+
+        private const string OnCreateViewSignature = "(Landroid/view/LayoutInflater;Landroid/view/ViewGroup;Landroid/os/Bundle;)Landroid/view/View;";
         public virtual void OnViewCreated(Android.Views.View view, Bundle savedInstanceState) { }
         public virtual void OnActivityCreated(Bundle savedInstanceState) { }
         public virtual void OnStart() { }

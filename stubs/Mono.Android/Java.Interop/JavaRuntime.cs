@@ -355,6 +355,9 @@ namespace Java.Interop
             return null;
         }
 
+        /// <summary>Whether the class (or a replaced superclass) has a replacement of the member.</summary>
+        public static bool HasMember(string className, string id) => FindMember(className, id) != null;
+
         private static Exception NoSuchMember(string className, string id) =>
             new Java.Lang.Exception("java.lang.NoSuchMethodError: no replacement for " + className.Replace('/', '.') + "." + id);
 

@@ -108,11 +108,15 @@ namespace PaperApp.Tests.Device
         {
             var cell = Fresh(OpenMain());
             WithReading(PublicationReadValue.Replica, () => Tap(cell));
-            Assert.True(WaitFor(() => ActivityManager.Top is ReplicaReaderActivity
-                                      && Find<ViewPager>("ReplicaReader_Pager").Adapter?.Count > 1));
+            Assert.True(WaitFor(() => ActivityManager.Top is ReplicaReaderActivity && ReaderPager()?.Adapter?.Count > 1));
+            var reader = (ReplicaReaderActivity)ActivityManager.Top;
+            Assert.IsType<Com.Lorrevio.Readersdk.Fragments.Fragment_ReaderContainer>(
+                UiThread.Invoke(() => reader.SupportFragmentManager.FindFragmentById(AppResources.ViewId("ReplicaReader_Container"))));
 
-            var pager = Find<ViewPager>("ReplicaReader_Pager");
-            UiThread.Invoke(() => pager.SetCurrentItem(1, true));
+            // The SDK's reader shows the stored pages and reports the page it moves to.
+            var pager = ReaderPager();
+            Assert.EndsWith("1 / " + pager.Adapter.Count, Find<TextView>("ReplicaReader_PageNumber").Text);
+            UiThread.Invoke(() => pager.Swipe(true));
             Assert.True(WaitFor(() => Find<TextView>("ReplicaReader_PageNumber").Text.EndsWith("2 / " + pager.Adapter.Count)));
             Assert.True(UiThread.Invoke(() => All(pager).OfType<ImageView>().Any(i => i.Drawable is Android.Graphics.Drawables.BitmapDrawable)));
         }
@@ -148,6 +152,9 @@ namespace PaperApp.Tests.Device
             Assert.True(WaitFor(() => !Directory.EnumerateFiles(sdk, "*", SearchOption.AllDirectories).Any()));
             Assert.True(WaitFor(() => Find<TextView>("tv_appsize_publications").Text.EndsWith(" 0 B")));
         }
+
+        private static ViewPager ReaderPager() =>
+            UiThread.Invoke(() => All(Find<View>("ReplicaReader_Container")).OfType<ViewPager>().FirstOrDefault());
 
         private static MainActivity OpenMain()
         {
