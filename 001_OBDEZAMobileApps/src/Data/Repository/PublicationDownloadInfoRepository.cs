@@ -516,14 +516,16 @@ namespace OBDEZA.MobileApps.Data.Repository
                     categorieId = existingCategories.FirstOrDefault(x => x.Code == code)?.Id;
                     
                     // Delete publications and related data for this category
-                    _database.Execute(async (connection) =>
+					var pubInCats = conn.Table<PublicationInfoData_PublicationCategoryData>().Where(p => p.PublicationCategoryDataId == categorieId).ToList();
+					foreach (var pubInCat in pubInCats)
 					{
-						var pubInCats = await connection.Table<PublicationInfoData_PublicationCategoryData>().Where(p => p.PublicationCategoryDataId == categorieId).ToListAsync();
-						foreach (var pubInCat in pubInCats)
+						DeletePublicationRelatedData(pubInCat.PublicationInfoDataId, conn);
+						foreach (var link in conn.Table<PublicationInfoData_PublicationCategoryData>().Where(x => x.PublicationInfoDataId == pubInCat.PublicationInfoDataId).ToList())
 						{
-							await DeletePublicationWithRelatedData(pubInCat.PublicationInfoDataId);
+							conn.Delete(link);
 						}
-					});
+						conn.Delete<PublicationInfoData>(pubInCat.PublicationInfoDataId);
+					}
 					var categorie = existingCategories.FirstOrDefault(x => x.Code == code);
                     conn.Delete(categorie);
                 }
@@ -738,12 +740,12 @@ namespace OBDEZA.MobileApps.Data.Repository
         {
             // Child rows are deleted by publication id inside the caller's transaction, so they go
             // together with the parent update or delete.
-            transaction.Execute(@"delete from AdheseData where PublicationInfoDataId = ? or PublicationInfoDataId = null", publicationInfoDataId);
-            transaction.Execute("delete from PublicationPageData where PublicationInfoDataId = ? or PublicationInfoDataId = null", publicationInfoDataId);
-            transaction.Execute("delete from AssetData where PublicationInfoDataId = ? or PublicationInfoDataId = null", publicationInfoDataId);
-            transaction.Execute("delete from ImageData where PublicationInfoDataId = ? or PublicationInfoDataId = null", publicationInfoDataId);
-            transaction.Execute("delete from OptimizedSectionData where PublicationInfoDataId = ? or PublicationInfoDataId = null", publicationInfoDataId);
-            transaction.Execute("delete from ReplicaSectionData where PublicationInfoDataId = ? or PublicationInfoDataId = null", publicationInfoDataId);
+            transaction.Execute(@"delete from AdheseData where PublicationInfoDataId = ? or PublicationInfoDataId is null", publicationInfoDataId);
+            transaction.Execute("delete from PublicationPageData where PublicationInfoDataId = ? or PublicationInfoDataId is null", publicationInfoDataId);
+            transaction.Execute("delete from AssetData where PublicationInfoDataId = ? or PublicationInfoDataId is null", publicationInfoDataId);
+            transaction.Execute("delete from ImageData where PublicationInfoDataId = ? or PublicationInfoDataId is null", publicationInfoDataId);
+            transaction.Execute("delete from OptimizedSectionData where PublicationInfoDataId = ? or PublicationInfoDataId is null", publicationInfoDataId);
+            transaction.Execute("delete from ReplicaSectionData where PublicationInfoDataId = ? or PublicationInfoDataId is null", publicationInfoDataId);
         }
 
         public async Task RemoveExpiredPublications()
