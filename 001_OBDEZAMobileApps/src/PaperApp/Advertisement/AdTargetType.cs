@@ -5,7 +5,6 @@ namespace OBDEZA.MobileApps.PaperApp.Advertisement
         Replica,
 
         Home,
-        Issue = Replica, // interstitial ads of a replica issue
         App = Replica
     }
 }

@@ -70,7 +70,7 @@ namespace OBDEZA.MobileApps.PaperApp.Advertisement
         {
             switch (targetType)
             {
-                case AdTargetType.Issue:
+                case AdTargetType.Replica:
                     return "interstitial";
                 case AdTargetType.Home:
                     return "splash";
