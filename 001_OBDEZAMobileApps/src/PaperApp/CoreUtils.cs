@@ -13,9 +13,9 @@ namespace OBDEZA.MobileApps.PaperApp
         public static Color GetSectionColorForName(string name)
         {
             Color color = ColorConfiguration.SectionBarSelected;
-            // A null name becomes a null key, which TryGetValue on a Dictionary rejects with an
-            // exception.
-            if(!(ColorConfiguration.TabColor?.TryGetValue(name?.ToLower(), out color) ?? false))
+            // A null name would become a null key, which TryGetValue on a Dictionary rejects with an
+            // exception, so it goes straight to the fallback.
+            if(name == null || !(ColorConfiguration.TabColor?.TryGetValue(name.ToLower(), out color) ?? false))
             {
                 color = ColorConfiguration.SectionBarSelected;
             }
@@ -29,7 +29,7 @@ namespace OBDEZA.MobileApps.PaperApp
         public static Color GetSectionTextColorForName(string name)
         {
             Color color = ColorConfiguration.NormalTextColor;
-            if (!(ColorConfiguration.TabTextColor?.TryGetValue(name?.ToLower(), out color) ?? false))
+            if (name == null || !(ColorConfiguration.TabTextColor?.TryGetValue(name.ToLower(), out color) ?? false))
             {
                 color = ColorConfiguration.NormalTextColor;
             }
