@@ -93,7 +93,15 @@ namespace PaperApp.Tests.Core
             Assert.True(queue.IsStarted("q/1"));
             Assert.False(queue.IsStarted("q/2"));
 
+            // An edition that waited keeps its turn over one that arrives after a Dequeue.
+            var third = new PublicationInfoData { PublicationKey = "q/3", Name = "3" };
+            var fourth = new PublicationInfoData { PublicationKey = "q/4", Name = "4" };
+            Assert.False(queue.StartOrEnqueue(third, DownloadType.UserInitiated, true, true));
             Assert.Equal("q/2", queue.Dequeue().PublicationUrl);
+            Assert.True(queue.StartOrEnqueue(second, DownloadType.UserInitiated, true, true));
+            Assert.Equal("q/3", queue.Dequeue().PublicationUrl);
+            Assert.False(queue.StartOrEnqueue(fourth, DownloadType.UserInitiated, true, true));
+            Assert.True(queue.StartOrEnqueue(third, DownloadType.UserInitiated, true, true));
         }
 
         [Fact]

@@ -62,10 +62,10 @@ namespace OBDEZA.MobileApps.PaperApp.Download
 
                 if (_queuedDownloads != null)
                 {
-                    // A new start is granted only when the count of entries not in progress equals
-                    // the limit exactly; with a limit of 1 that means one waiting entry and none
-                    // running.
-                    if (_queuedDownloads.Count(d => d.Status != QueuedDownloadStatus.InProgress) == _maxDownloadSimultaneously)
+                    // A new start is granted only when no more entries wait than the limit and
+                    // fewer than the limit are running; with a limit of 1 that means one waiting
+                    // entry and none running, so paused entries keep their turn.
+                    if (_queuedDownloads.Count(d => d.Status != QueuedDownloadStatus.InProgress) <= _maxDownloadSimultaneously)
                     {
                         if (_queuedDownloads.Count(d => d.Status == QueuedDownloadStatus.InProgress) < _maxDownloadSimultaneously)
                         {
@@ -148,9 +148,9 @@ namespace OBDEZA.MobileApps.PaperApp.Download
                 // entry's settings.
                 if (!_queuedDownloads.Any(d => d.PublicationUrl.Equals(publicationInfoData.PublicationKey, StringComparison.OrdinalIgnoreCase)))
                 {
-                    // Rank is the queue length at insertion, so the first entry gets 0, the next
-                    // 1; after a Dequeue, ranks can repeat, e.g. two entries both ranked 1.
-                    var download = new QueuedDownload() { OptimizedAvailable = optimizedAvailable, ReplicaAvailable = replicaAvailable, PublicationDate = publicationInfoData.PublicationDate, PublicationName = publicationInfoData.Name, PublicationUrl = publicationInfoData.PublicationKey, ProductCode = publicationInfoData.ProductCode, EditionCode = publicationInfoData.EditionCode, BookCode = publicationInfoData.BookCode, PublicationCode = publicationInfoData.PublicationCode, DownloadType = downloadType, Status = QueuedDownloadStatus.NotStarted, Rank = _queuedDownloads.Count };
+                    // Rank is one above the highest rank still queued, or 0 for an empty queue, so
+                    // ranks keep arrival order after a Dequeue.
+                    var download = new QueuedDownload() { OptimizedAvailable = optimizedAvailable, ReplicaAvailable = replicaAvailable, PublicationDate = publicationInfoData.PublicationDate, PublicationName = publicationInfoData.Name, PublicationUrl = publicationInfoData.PublicationKey, ProductCode = publicationInfoData.ProductCode, EditionCode = publicationInfoData.EditionCode, BookCode = publicationInfoData.BookCode, PublicationCode = publicationInfoData.PublicationCode, DownloadType = downloadType, Status = QueuedDownloadStatus.NotStarted, Rank = _queuedDownloads.IsEmpty ? 0 : _queuedDownloads.Max(d => d.Rank) + 1 };
                     Logger.Trace("DownloadQueueManager.Enqueue " + publicationInfoData.PublicationKey);
                     _queuedDownloads.Enqueue(download);
                 }
