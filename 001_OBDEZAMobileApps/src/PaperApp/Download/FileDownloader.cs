@@ -150,7 +150,7 @@ namespace OBDEZA.MobileApps.PaperApp.Download
                         // nothing is unpacked.
                         if (filePath != null && filePath.EndsWith(".zip", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            var path = filePath.Replace(".zip", "");
+                            var path = filePath.Substring(0, filePath.Length - ".zip".Length);
                             if (!_fileSystem.DirectoryExists(path))
                             {
                                 _fileSystem.CreateDirectory(path);
@@ -174,6 +174,10 @@ namespace OBDEZA.MobileApps.PaperApp.Download
                     catch (Exception e)
                     {
                         Logger.WarningWithErrorCode("D05", e, downloadUrl, filePath);
+                        if (!allowDownloadContinue)
+                        {
+                            throw;
+                        }
                     }
                 }
             }
