@@ -232,6 +232,10 @@ namespace OBDEZA.MobileApps.PaperApp.Download
             // Takes a snapshot with ToList so the loop is unaffected when DownloadComplete is set
             // on each page inside it.
             var incompletePages = publicationInfoData.Pages.Where(p => !p.DownloadComplete).ToList();
+            if (!incompletePages.Any())
+            {
+                await _publicationDownloadInfoRepository.MarkPublicationDownloaded(publicationInfoData.PublicationKey, true);
+            }
 
             foreach (var page in incompletePages)
             {
