@@ -115,27 +115,34 @@ namespace OBDEZA.MobileApps.PaperApp.Download
         }
 
         /// <summary>
-        /// async void because it is an event handler: exceptions thrown here are not observed by
-        /// the caller. Downloads resume only when the remote is reachable and the app version still
+        /// async void because it is an event handler: the caller cannot observe exceptions, so they
+        /// are logged here. Downloads resume only when the remote is reachable and the app version still
         /// allows downloading; otherwise the downloader is paused.
         /// </summary>
         private async void ReachabilityChanged(object sender, ReachabilityChangedEventArgs args)
         {
-            var canDownload = args.RemoteIsReachable;
-            if (canDownload)
+            try
             {
-                // A blocked app version counts the same as no network, so downloads are paused
-                // rather than resumed.
-                canDownload = await CheckForAppUpdate();
-            }
+                var canDownload = args.RemoteIsReachable;
+                if (canDownload)
+                {
+                    // A blocked app version counts the same as no network, so downloads are paused
+                    // rather than resumed.
+                    canDownload = await CheckForAppUpdate();
+                }
 
-            if (canDownload)
-            {
-                await DownloadIncompletePublications();
+                if (canDownload)
+                {
+                    await DownloadIncompletePublications();
+                }
+                else
+                {
+                    _publicationDownloader.Value.PauseDownloads();
+                }
             }
-            else
+            catch (Exception ex)
             {
-                _publicationDownloader.Value.PauseDownloads();
+                Logger.ErrorWithErrorCode("D90", ex);
             }
         }
 
