@@ -74,98 +74,106 @@ namespace OBDEZA.MobileApps.PaperApp.Download
             _taskCompletionSource = new TaskCompletionSource<PublicationInfo>();
 
             // Subscribed per call and removed in ClearListeners once a completed or failed event
-            // arrives. Exceptions thrown before the page download starts leave these handlers
-            // attached.
+            // arrives. Exceptions thrown before the page download starts also remove these
+            // handlers.
             _pageSuiteDownloader.DownloadCompleted += PageSuiteDownloader_OnDownloadCompleted;
             _pageSuiteDownloader.DownloadFailed += PageSuiteDownloader_OnDownloadFailed;
             _pageSuiteDownloader.DownloadProgressChanged += PageSuiteDownloader_OnDownloadProgressChanged;
 
-            // Reports the starting page count against a total of 100 before any network work, so
-            // progress shows at once.
-            PublishProgress(100, StartPageCount, publicationUrl, downloadType);
-
-            var cleanPublicationUrl = _appConfig.BuildCleanUrl(publicationUrl);
-            Logger.Trace("Start download info replica: " + publicationUrl);
-
             try
             {
-                _publicationInfo = await _publicationInfoRestService.Get(cleanPublicationUrl, true);
-            }
-            catch (Exception e)
-            {
-                // An exact type match, so a not-found error reaches the caller unchanged while
-                // every other error is wrapped under code D60.
-                if (e.GetType() == typeof(ApiNotFoundException))
+                // Reports the starting page count against a total of 100 before any network work, so
+                // progress shows at once.
+                PublishProgress(100, StartPageCount, publicationUrl, downloadType);
+
+                var cleanPublicationUrl = _appConfig.BuildCleanUrl(publicationUrl);
+                Logger.Trace("Start download info replica: " + publicationUrl);
+
+                try
                 {
-                    throw;
+                    _publicationInfo = await _publicationInfoRestService.Get(cleanPublicationUrl, true);
+                }
+                catch (Exception e)
+                {
+                    // An exact type match, so a not-found error reaches the caller unchanged while
+                    // every other error is wrapped under code D60.
+                    if (e.GetType() == typeof(ApiNotFoundException))
+                    {
+                        throw;
+                    }
+
+                    throw Logger.ErrorWithErrorCode("D60", e, publicationUrl).ToLogException();
                 }
 
-                throw Logger.ErrorWithErrorCode("D60", e, publicationUrl).ToLogException();
-            }
+                Logger.Trace("End download info replica : " + publicationUrl);
 
-            Logger.Trace("End download info replica : " + publicationUrl);
+                if (_publicationInfo == null)
+                {
+                    throw Logger.ErrorWithErrorCode("D60", "Replica publication info is null when returning from API", publicationUrl).ToLogException();
+                }
 
-            if (_publicationInfo == null)
-            {
-                throw Logger.ErrorWithErrorCode("D60", "Replica publication info is null when returning from API", publicationUrl).ToLogException();
-            }
+                // With no stored record, a new one is filled from the downloaded info instead.
+                var publicationInfoData = await _publicationDownloadInfoRepository.GetPublicationInfoDataWithChildren(publicationUrl)
+                                          ?? new PublicationInfoData();
 
-            // With no stored record, a new one is filled from the downloaded info instead.
-            var publicationInfoData = await _publicationDownloadInfoRepository.GetPublicationInfoDataWithChildren(publicationUrl)
-                                      ?? new PublicationInfoData();
+                // Without a replica id the page downloader cannot be started, so the download stops
+                // here under code D61.
+                if (string.IsNullOrEmpty(_publicationInfo.ReplicaId))
+                {
+                    throw Logger.ErrorWithErrorCode("D61", publicationUrl).ToLogException();
+                }
 
-            // Without a replica id the page downloader cannot be started, so the download stops
-            // here under code D61.
-            if (string.IsNullOrEmpty(_publicationInfo.ReplicaId))
-            {
-                throw Logger.ErrorWithErrorCode("D61", publicationUrl).ToLogException();
-            }
+                publicationInfoData = PublicationInfoMapper.AppendData(publicationInfoData, _publicationInfo);
 
-            publicationInfoData = PublicationInfoMapper.AppendData(publicationInfoData, _publicationInfo);
+                Logger.Trace("Start download ads replica : " + publicationUrl);
+                List<AdInfo> ads;
 
-            Logger.Trace("Start download ads replica : " + publicationUrl);
-            List<AdInfo> ads;
+                try
+                {
+                    // ConfigureAwait(false) means the rest of this method may run off the caller's
+                    // context.
+                    ads = await _adDownloader.GetAds(publicationInfoData.PublicationDate, publicationInfoData.PublicationCode, AdTargetType.Replica).ConfigureAwait(false);
+                }
+                catch (Exception e)
+                {
+                    throw Logger.ErrorWithErrorCode("D63", e, publicationInfoData.PublicationCode, publicationInfoData.Name, publicationInfoData.PublicationDate).ToLogException();
+                }
 
-            try
-            {
-                // ConfigureAwait(false) means the rest of this method may run off the caller's
-                // context.
-                ads = await _adDownloader.GetAds(publicationInfoData.PublicationDate, publicationInfoData.PublicationCode, AdTargetType.Replica).ConfigureAwait(false);
-            }
-            catch (Exception e)
-            {
-                throw Logger.ErrorWithErrorCode("D63", e, publicationInfoData.PublicationCode, publicationInfoData.Name, publicationInfoData.PublicationDate).ToLogException();
-            }
+                Logger.Trace("End download ads replica : " + publicationUrl + " ");
 
-            Logger.Trace("End download ads replica : " + publicationUrl + " ");
-
-            // The ad request awaits, so the shared field is checked again before its Url is used.
-            if (_publicationInfo == null)
-            {
-                throw Logger.ErrorWithErrorCode("D60", "Replica publication info is null after downloading ads", publicationUrl).ToLogException();
-            }
+                // The ad request awaits, so the shared field is checked again before its Url is used.
+                if (_publicationInfo == null)
+                {
+                    throw Logger.ErrorWithErrorCode("D60", "Replica publication info is null after downloading ads", publicationUrl).ToLogException();
+                }
             
-            var assetPath = GetPublicationFolderPath(_publicationInfo.Url);
-            publicationInfoData.Advertisements = AdInfoMapper.ToData(ads, assetPath).ToList();
-            // Saved as incomplete before pages download; the stored record keeps that status if
-            // the pages never arrive.
-            publicationInfoData.ReplicaDownloadStatus = DownloadStatus.Incomplete;
+                var assetPath = GetPublicationFolderPath(_publicationInfo.Url);
+                publicationInfoData.Advertisements = AdInfoMapper.ToData(ads, assetPath).ToList();
+                // Saved as incomplete before pages download; the stored record keeps that status if
+                // the pages never arrive.
+                publicationInfoData.ReplicaDownloadStatus = DownloadStatus.Incomplete;
 
-            await _publicationDownloadInfoRepository.InsertOrReplacePublicationInfo(publicationInfoData).ConfigureAwait(false);
+                await _publicationDownloadInfoRepository.InsertOrReplacePublicationInfo(publicationInfoData).ConfigureAwait(false);
 
-            // Ad assets are downloaded ahead of the pages only on Android.
-            if (_deviceInformation.DevicePlatform == DevicePlatform.Android)
-            {
-                await _adDownloader.DownloadAds(publicationInfoData.Advertisements, assetPath).ConfigureAwait(false);
+                // Ad assets are downloaded ahead of the pages only on Android.
+                if (_deviceInformation.DevicePlatform == DevicePlatform.Android)
+                {
+                    await _adDownloader.DownloadAds(publicationInfoData.Advertisements, assetPath).ConfigureAwait(false);
+                }
+
+                // Fire-and-forget: tracking runs without being awaited and does not delay the
+                // download.
+                _downloadTracker.TrackStartDownload(publicationUrl, downloadType, true, _publicationInfo.DataLayer).Forget();
+
+                // Not awaited; the result arrives through the event handlers, which complete the task
+                // returned below.
+                _pageSuiteDownloader.DownloadPublication(_publicationInfo.Url, _publicationInfo.ReplicaId, _publicationInfo.ReplicaProductId, ads, downloadType == DownloadType.UserInitiated);
             }
-
-            // Fire-and-forget: tracking runs without being awaited and does not delay the
-            // download.
-            _downloadTracker.TrackStartDownload(publicationUrl, downloadType, true, _publicationInfo.DataLayer).Forget();
-
-            // Not awaited; the result arrives through the event handlers, which complete the task
-            // returned below.
-            _pageSuiteDownloader.DownloadPublication(_publicationInfo.Url, _publicationInfo.ReplicaId, _publicationInfo.ReplicaProductId, ads, downloadType == DownloadType.UserInitiated);
+            catch
+            {
+                ClearListeners();
+                throw;
+            }
 
             return await _taskCompletionSource.Task;
         }
