@@ -49,7 +49,7 @@ namespace OBDEZA.MobileApps.PaperApp.Helpers.Grid
         /// </summary>
         public float Height => BlockSize.Height * _blocks.Keys.Count;
 
-        public float Width => BlockSize.Width * _blocks.Keys.Count;
+        public float Width => BlockSize.Width * NumberOfColumns;
 
         /// <summary>
         /// Pixels left over because block widths are truncated to whole pixels.
