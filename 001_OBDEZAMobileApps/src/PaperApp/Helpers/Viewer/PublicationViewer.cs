@@ -59,9 +59,9 @@ namespace OBDEZA.MobileApps.PaperApp.Helpers.Viewer
             // publication as downloading.
             using (await _locker.LockAsync())
             {
-                // Below the configured percentage a running download cannot be opened yet, so the
-                // tap is ignored.
-                if (publication.DownloadInProgress && publication.PercentageComplete < _paperAppConfiguration.DownloadNavigatePercentage)
+                // At or below the configured percentage a running download cannot be opened yet, so
+                // the tap is ignored.
+                if (publication.DownloadInProgress && publication.PercentageComplete <= _paperAppConfiguration.DownloadNavigatePercentage)
                 {
                     return PublicationAction.DoNothing;
                 }
