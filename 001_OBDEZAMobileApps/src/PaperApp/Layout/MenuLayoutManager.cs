@@ -25,9 +25,8 @@ namespace OBDEZA.MobileApps.PaperApp.Layout
             }
 
             var configurationWidth = _paperAppConfiguration.MaxMenuWidth;
-            if (_deviceInformation.DevicePlatform == DevicePlatform.Android && _deviceInformation.Scale > 1.5) // if android tablet use maxManueWidth scaled width
+            if (_deviceInformation.DevicePlatform == DevicePlatform.Android && _deviceInformation.Scale > 1.5) // if android tablet compare maxManueWidth with scaled screen width
             {
-                configurationWidth = (int)(configurationWidth * _deviceInformation.Scale);
                 screenWidth = (int)(screenWidth / _deviceInformation.Scale);
             }
 
