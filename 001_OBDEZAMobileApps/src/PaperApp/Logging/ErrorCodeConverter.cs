@@ -122,6 +122,8 @@ namespace OBDEZA.MobileApps.PaperApp.Logging
                 case ErrorCode.Download_Optimized_PageDownloadFailed: return "unable to download content page";
                 case ErrorCode.Download_Optimized_PageDownloadTimeout: return "unable to download content page because of timeout webrequest";
                 case ErrorCode.Download_Optimized_PageAssetDownloadFailed: return "error during download of page asset";
+                case ErrorCode.Download_Optimized_IndexFileNotFound: return "optimized index file not found";
+                case ErrorCode.Download_Optimized_NotPagesFoundOnApi: return "no pages found on API";
                 case ErrorCode.Download_Optimized_PageImageDownloadFailed: return "error during download of page image";
                 case ErrorCode.Download_Replica_GetInfoFromApiFailed: return "get replica info from api failed";
                 case ErrorCode.Download_Replica_ReplicaIdIsNull: return "replica id cannot be null or empty";
