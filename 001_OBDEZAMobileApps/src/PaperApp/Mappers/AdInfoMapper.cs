@@ -11,8 +11,8 @@ namespace OBDEZA.MobileApps.PaperApp.Mappers {
 
 
         /// <summary>
-        /// Both file paths come from the page and the image URI. A record without an ImageUri gets
-        /// empty paths.
+        /// Each file path comes from the page and its own image URI. A missing URI gives an
+        /// empty path.
         /// </summary>
         public static AdheseData ToData(this AdInfo source, string assetPath) {
 
@@ -23,7 +23,7 @@ namespace OBDEZA.MobileApps.PaperApp.Mappers {
                 ImageUri = source.ImageUri,
                 ImageUriLandscape = source.ImageUriLandscape,
                 ImageFilePath = BuildImageFilePath(assetPath, source.Page, source.ImageUri, "portrait"),
-                ImageFilePathLandscape = BuildImageFilePath(assetPath, source.Page, source.ImageUri, "landscape"),
+                ImageFilePathLandscape = BuildImageFilePath(assetPath, source.Page, source.ImageUriLandscape, "landscape"),
             };
         }
 
