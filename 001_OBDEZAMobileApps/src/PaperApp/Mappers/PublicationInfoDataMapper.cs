@@ -79,8 +79,8 @@ namespace OBDEZA.MobileApps.PaperApp.Mappers
         DataLayer = string.IsNullOrEmpty(info.DataLayer) ? new Dictionary<string, string>() : JsonConvert.DeserializeObject<Dictionary<string, string>>(info.DataLayer)
       };
       // Metadata is parsed a second time here, replacing the dictionary set above; an empty string
-      // deserializes to null and so overwrites the empty dictionary.
-      if (info?.DataLayer != null)
+      // is skipped so the empty dictionary stays.
+      if (!string.IsNullOrEmpty(info?.DataLayer))
       {
         infoViewModel.DataLayer = JsonConvert.DeserializeObject<IDictionary<string, string>>(info.DataLayer);
       }
