@@ -31,7 +31,7 @@ namespace OBDEZA.MobileApps.PaperApp.Mappers
                 PublicationCode = source.PublicationCode,
                 PublicationKey = source.Url,
                 ReplicaVersion = source.ReplicaVersion,
-                OptimizedVersion = source.ReplicaVersion,
+                OptimizedVersion = source.OptmizedVersion,
                 EditionCode = source.EditionCode,
                 ProductCode = source.ProductCode,
                 BookCode = source.BookCode,
