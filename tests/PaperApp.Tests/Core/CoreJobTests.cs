@@ -45,9 +45,11 @@ namespace PaperApp.Tests.Core
         public async Task Archive_lists_categories_and_loads_the_next_page()
         {
             var firstPage = string.Join(",", Enumerable.Range(11, 10).Select(day => Pub($"arch/{day}", "Za", day)));
+            var weekend = $"{{\"Name\":\"Weekend\",\"Code\":7,\"PublicationList\":{{\"HasMoreItems\":true,\"Publications\":[{firstPage}]}}}}";
+            var categories = weekend;
             _core.Api = path =>
                 path.StartsWith("/api/v2/publication/archive/2000?pageSize=10")
-                    ? (200, $"{{\"Hash\":\"{Guid.NewGuid()}\",\"Categories\":[{{\"Name\":\"Weekend\",\"Code\":7,\"PublicationList\":{{\"HasMoreItems\":true,\"Publications\":[{firstPage}]}}}}]}}")
+                    ? (200, $"{{\"Hash\":\"{Guid.NewGuid()}\",\"Categories\":[{categories}]}}")
                 : path.StartsWith("/api/v2/publication/archive/7/2000?pageNumber=2&pageSize=10")
                     ? (200, $"{{\"Category\":{{\"Name\":\"Weekend\",\"Code\":7,\"PublicationList\":{{\"HasMoreItems\":false,\"Publications\":[{Pub("arch/1", "Za", 1)}]}}}}}}")
                 : (404, "");
@@ -62,6 +64,11 @@ namespace PaperApp.Tests.Core
             Assert.Equal(10, archive.ArchivePublications["Weekend"].Count);
             Assert.Equal("arch/1", next.Single().PublicationKey);
             Assert.False(controller.HasMoreItems(7));
+
+            // A category new to the database but first in the service's list is shown first.
+            categories = $"{{\"Name\":\"Magazines\",\"Code\":3,\"PublicationList\":{{\"Publications\":[{Pub("arch/m", "Mag", 9)}]}}}},{weekend}";
+            var reordered = await controller.GetArchive();
+            Assert.Equal(new[] { "Magazines", "Weekend" }, reordered.Categories.Select(c => c.Name));
         }
 
         [Fact]

@@ -15,6 +15,7 @@ namespace OBDEZA.MobileApps.Data.Helpers
             destination.Code = source.Code;
             destination.DataLayer = source.DataLayer;
             destination.HasMoreItems = source.HasMoreItems;
+            destination.Sequence = source.Sequence;
 
             if(source.Publications == null)
             {

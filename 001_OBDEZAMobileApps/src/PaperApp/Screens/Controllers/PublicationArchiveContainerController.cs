@@ -258,7 +258,7 @@ namespace OBDEZA.MobileApps.PaperApp.Screens.Controllers
             var orderedCategories = publicationCategories.OrderBy(x => x.Sequence).ToList();
             if (orderedCategories != null && publicationCategories.Any())
             {
-                archiveList = publicationCategories.ToPublicationArchiveViewModel();
+                archiveList = orderedCategories.ToPublicationArchiveViewModel();
                 lock (_hasMoreItemsLocker)
                 {
                     foreach (var currentCategory in publicationCategories)
