@@ -17,8 +17,8 @@ namespace OBDEZA.MobileApps.PaperApp.Screens.ViewModels
         }
 
         /// <summary>
-        /// Only the zipcode argument is left as given while each city zip code is lowercased, so an
-        /// argument holding uppercase letters never matches.
+        /// Both the zipcode argument and each city zip code are lowercased, so the match ignores
+        /// case.
         /// </summary>
         public void SetSelectedCity(string zipcode)
         {
@@ -26,7 +26,7 @@ namespace OBDEZA.MobileApps.PaperApp.Screens.ViewModels
             // it.
             if (!string.IsNullOrEmpty(zipcode))
             {
-                SelectedCity = Cities?.FirstOrDefault(x => x.ZipCode.ToLower() == zipcode);
+                SelectedCity = Cities?.FirstOrDefault(x => x.ZipCode.ToLower() == zipcode.ToLower());
             }
         }
     }
