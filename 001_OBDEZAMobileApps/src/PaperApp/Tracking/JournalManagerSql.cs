@@ -57,9 +57,10 @@ namespace OBDEZA.MobileApps.PaperApp.Tracking
             }
             catch (Exception e)
             {
-                // An entry that cannot be parsed is not removed, so Peek keeps returning null for
-                // that type and partner.
+                // An entry that cannot be parsed is removed so later entries for that type and
+                // partner can still be sent.
                 Logger.Error("JournalManagerSql.Peek.ParseJournalModel exception", new object[] { e });
+                await _journalRepository.Value.RemoveJournal(entry.Id).ConfigureAwait(false);
                 return null;
             }
 
