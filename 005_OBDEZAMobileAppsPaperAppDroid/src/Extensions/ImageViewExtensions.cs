@@ -69,7 +69,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Extensions
 				var ratio = await imageView.LoadFromLocalFile(path, width, height).ConfigureAwait(false);
 				// The tag is cleared when loading failed, so a later check does not treat the view
 				// as filled.
-				imageView.Tag = ratio > 0 ? url : null;
+				imageView.Tag = ratio > 0 ? finalUrl : null;
 				return ratio;
 			}
 
@@ -91,7 +91,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Extensions
 						if (imageView.Drawable != null)
 						{
 							// Dispose of the old bitmap
-							if (imageView.Drawable is BitmapDrawable bitmapDrawable)
+							if (imageView.Drawable is BitmapDrawable bitmapDrawable && bitmapDrawable.Bitmap != null && bitmapDrawable.Bitmap.IsMutable)
 							{
 								var imageBitmap = bitmapDrawable.Bitmap;
 								imageBitmap.Recycle();
@@ -133,7 +133,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Extensions
 			if (!string.IsNullOrEmpty(path))
 			{
 				var ratio = await imageView.LoadCoverFromLocalFile(path).ConfigureAwait(false);
-				imageView.Tag = ratio > 0 ? url : null;
+				imageView.Tag = ratio > 0 ? finalUrl : null;
 				return ratio;
 			}
 
@@ -221,6 +221,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Extensions
 
 			// Decode bitmap with inSampleSize set
 			options.InJustDecodeBounds = false;
+			options.InMutable = true;
 
 			return await BitmapFactory.DecodeFileAsync(filePath, options).ConfigureAwait(false);
 		}
