@@ -60,12 +60,15 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Activities
                 logo.Text = PaperAppResources.DisplayValues.ContactAndSupport;
             }
 
-            var xcontactAndSupportFragment = new ContactAndSupportPreferencesFragment();
+            if (savedInstanceState == null)
+            {
+                var xcontactAndSupportFragment = new ContactAndSupportPreferencesFragment();
 
-            // The fragment is added on every OnCreate, so a recreated activity can stack a second
-            // copy over the one restored from saved state. CommitAllowingStateLoss avoids an
-            // exception if state was already saved.
-            this.SupportFragmentManager.BeginTransaction().Add(Resource.Id.PreferencesWrapper_Container, xcontactAndSupportFragment).CommitAllowingStateLoss();
+                // The fragment is added only on first creation; a recreated activity reuses the one
+                // restored from saved state. CommitAllowingStateLoss avoids an
+                // exception if state was already saved.
+                this.SupportFragmentManager.BeginTransaction().Add(Resource.Id.PreferencesWrapper_Container, xcontactAndSupportFragment).CommitAllowingStateLoss();
+            }
 
             this._viewTracker.TrackView(this._dataLayerFactory.BuildContactSupport(), null, null);            
         }       
