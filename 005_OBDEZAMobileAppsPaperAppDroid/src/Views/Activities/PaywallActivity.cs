@@ -331,6 +331,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Activities
             // The web view is destroyed last, after its client's handlers are detached, so no late
             // page callback reaches a finished activity.
             _webview.DestroyAndClean();
+            _webview = null;
         }
     }
 }
