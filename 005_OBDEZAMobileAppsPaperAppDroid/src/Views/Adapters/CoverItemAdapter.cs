@@ -364,7 +364,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Adapters
                 Publications.AddRange(data);
                 // Only the appended range is notified, starting at the old count; with 10 items
                 // and 5 added, positions 10 to 14.
-                NotifyItemRangeChanged(oldCount, data.Count);
+                NotifyItemRangeInserted(oldCount, data.Count);
             }
         }
 
@@ -509,7 +509,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Adapters
         {
             // The loading row is always the last position, and only while IsLoading is set; every
             // other position maps to a publication by the same index.
-            if (IsLoading && position == ItemCount - 1)
+            if (IsLoading && position >= PublicationCount)
             {
                 return LoadingViewholder;
             }
