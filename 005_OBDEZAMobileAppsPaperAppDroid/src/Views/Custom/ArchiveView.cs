@@ -54,8 +54,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Custom
         }
 
         /// <summary>
-        /// Silently ignores calls without a context or data, or with neither categories nor
-        /// publications.
+        /// Silently ignores calls without a context or data, or without categories.
         /// </summary>
         public void InsertArchiveData(PublicationArchiveViewModel data)
         {
@@ -64,7 +63,7 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Custom
                 return;
             }
             
-            if (data.Categories == null && data.ArchivePublications == null)
+            if (data.Categories == null)
             {
                 return;
             }
