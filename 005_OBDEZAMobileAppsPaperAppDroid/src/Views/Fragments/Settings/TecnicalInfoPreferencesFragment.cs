@@ -92,8 +92,8 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Fragments.Settings
 
         private void CopyDatabaseToDownloadFolder()
         {
-            // The target is the public Downloads folder, so the copy is reachable outside the app.
-            var directory = Environment.GetExternalStoragePublicDirectory(Environment.DirectoryDownloads).AbsolutePath;
+            // The target is the app-specific Downloads folder, so the copy stays with this app.
+            var directory = Context?.GetExternalFilesDir(Environment.DirectoryDownloads)?.AbsolutePath;
             var sharedDirectory = _fileSystem.DocumentsDirectory;
             var filesInDirectory = _fileSystem.GetFilesInDirectory(sharedDirectory);
             try
