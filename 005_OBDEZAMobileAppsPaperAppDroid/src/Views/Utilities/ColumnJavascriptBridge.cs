@@ -143,10 +143,11 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Utilities
         [Export]
         public void pageOutViewportNative(String pageId)
         {
-            // Convert.ToInt32 throws on non-numeric input, unlike the TryParse used in the other
-            // page callbacks.
-            int pid = Convert.ToInt32(pageId.ToString());
-            TrackPageNotVisible?.Invoke(this, pid);
+            // Null and non-numeric values are silently dropped, as in the other page callbacks.
+            if (pageId != null && int.TryParse(pageId.ToString(), out int pid))
+            {
+                TrackPageNotVisible?.Invoke(this, pid);
+            }
         }
 
         [JavascriptInterface]
