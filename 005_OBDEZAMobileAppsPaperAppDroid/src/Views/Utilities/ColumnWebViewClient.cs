@@ -8,6 +8,7 @@ using OBDEZA.MobileApps.PaperApp.Configs;
 using OBDEZA.MobileApps.PaperApp.Droid.Bootstrap;
 using OBDEZA.MobileApps.PaperApp.Helpers;
 using OBDEZA.MobileApps.Utilities.Configuration;
+using OBDEZA.MobileApps.Utilities.Diagnostics;
 using Newtonsoft.Json.Linq;
 using Autofac;
 using Android.Graphics;
@@ -58,27 +59,34 @@ namespace OBDEZA.MobileApps.PaperApp.Droid.Views.Utilities
             // WebView whatever the resulting action is.
             Task.Run(async () =>
             {
-                var action = await _hyperlinkHandler.Value.GetInternalAppLinkAction(url);
-                switch (action.LinkType)
+                try
                 {
-                    case InternalLinkType.Regular:
-                        // Only http and https links are opened; anything else marked Regular is
-                        // dropped.
-                        if (!string.IsNullOrEmpty(url) && url.StartsWith("http", StringComparison.InvariantCultureIgnoreCase))
-                        {
+                    var action = await _hyperlinkHandler.Value.GetInternalAppLinkAction(url);
+                    switch (action.LinkType)
+                    {
+                        case InternalLinkType.Regular:
+                            // Only http and https links are opened; anything else marked Regular is
+                            // dropped.
+                            if (!string.IsNullOrEmpty(url) && url.StartsWith("http", StringComparison.InvariantCultureIgnoreCase))
+                            {
+                                Utils.OpenWithMHBrowser(action.Body);
+                            }
+                            break;
+                        case InternalLinkType.Share:
+                            view.Context.Share(action.Title, action.Body);
+                            break;
+                        case InternalLinkType.Mail:
                             Utils.OpenWithMHBrowser(action.Body);
-                        }
-                        break;
-                    case InternalLinkType.Share:
-                        view.Context.Share(action.Title, action.Body);
-                        break;
-                    case InternalLinkType.Mail:
-                        Utils.OpenWithMHBrowser(action.Body);
-                        break;
-                    case InternalLinkType.CorrectionMail:
-                        view.Context.ComposeMail(new string[] { _contactAndSupportConfig.Value.ContactEmail }, action.Title, 
-                                _contactAndSupportConfig.Value.CorrectionUrl + action.ArticleId + " via de app.");
-                        break;
+                            break;
+                        case InternalLinkType.CorrectionMail:
+                            view.Context.ComposeMail(new string[] { _contactAndSupportConfig.Value.ContactEmail }, action.Title, 
+                                    _contactAndSupportConfig.Value.CorrectionUrl + action.ArticleId + " via de app.");
+                            break;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex);
                 }
             });
 
