@@ -44,7 +44,7 @@ namespace AndroidHost
             var app = LoadApp(appPath);
             if (app == null)
             {
-                Console.WriteLine($"!! {AppAssemblyName}.dll not found: build 005_OBDEZAMobileAppsPaperAppDroid or pass --app PATH");
+                Console.WriteLine($"!! {AppAssemblyName}.dll not found: build OBDEZA.MobileApps.PaperApp.Droid or pass --app PATH");
                 return 2;
             }
             AppResources.AppAssembly = app;
@@ -148,10 +148,10 @@ namespace AndroidHost
         private static string FindInRepo()
         {
             var dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "005_OBDEZAMobileAppsPaperAppDroid")))
+            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "OBDEZA.MobileApps.PaperApp.Droid")))
                 dir = dir.Parent;
             if (dir == null) return null;
-            var bin = Path.Combine(dir.FullName, "005_OBDEZAMobileAppsPaperAppDroid", "bin");
+            var bin = Path.Combine(dir.FullName, "OBDEZA.MobileApps.PaperApp.Droid", "bin");
             if (!Directory.Exists(bin)) return null;
             return Directory.GetFiles(bin, AppAssemblyName + ".dll", SearchOption.AllDirectories)
                 .OrderByDescending(File.GetLastWriteTimeUtc).FirstOrDefault();

@@ -31,7 +31,7 @@ using Xunit;
 namespace PaperApp.Tests.Core
 {
     /// <summary>
-    /// The core as the app joins it: 001's RegistrationModule plus the services the Android layer
+    /// The core as the app joins it: the core's RegistrationModule plus the services the Android layer
     /// registers, here for a test machine (files in a temp folder, an Android phone, no reader SDK,
     /// no sign-in cookies). Requests to the app's hosts are answered by a loopback listener: the
     /// platform message handler rewrites the host, the app config is untouched.

@@ -34,7 +34,7 @@ namespace PaperApp.Tests.Replica
         {
             GC.KeepAlive(Server);
 
-            // As the app registers them (005 RegistrationModule.RegisterDownloaders, 001's IPageSuiteConfig).
+            // As the app registers them (the app's RegistrationModule.RegisterDownloaders, the core's IPageSuiteConfig).
             var builder = new ContainerBuilder();
             builder.RegisterType<PageSuiteConfig>().As<IPageSuiteConfig>().SingleInstance();
             builder.RegisterType<PageSuiteDownloader>().As<IPageSuiteDownloader>();
