@@ -519,12 +519,7 @@ namespace OBDEZA.MobileApps.Data.Repository
 					var pubInCats = conn.Table<PublicationInfoData_PublicationCategoryData>().Where(p => p.PublicationCategoryDataId == categorieId).ToList();
 					foreach (var pubInCat in pubInCats)
 					{
-						DeletePublicationRelatedData(pubInCat.PublicationInfoDataId, conn);
-						foreach (var link in conn.Table<PublicationInfoData_PublicationCategoryData>().Where(x => x.PublicationInfoDataId == pubInCat.PublicationInfoDataId).ToList())
-						{
-							conn.Delete(link);
-						}
-						conn.Delete<PublicationInfoData>(pubInCat.PublicationInfoDataId);
+						DeletePublicationWithRelatedData(pubInCat.PublicationInfoDataId, conn);
 					}
 					var categorie = existingCategories.FirstOrDefault(x => x.Code == code);
                     conn.Delete(categorie);
@@ -818,29 +813,31 @@ namespace OBDEZA.MobileApps.Data.Repository
         {
             try
             {
-                await _database.RunInTransaction(trans =>
-                    {
-                        DeletePublicationRelatedData(publicationInfoDataId, trans);
-                        
-                        // Delete relationship between publication and categorys
-                        var relatedCategories = trans.Table<PublicationInfoData_PublicationCategoryData>().Where(x => x.PublicationInfoDataId == publicationInfoDataId).ToList();
-                        if(relatedCategories.Count > 0)
-                        {
-                            foreach(var relatedCategory in relatedCategories)
-                            {
-                                trans.Delete(relatedCategory);
-                            }
-                        }
-
-                        // Delete publication
-                        trans.Delete<PublicationInfoData>(publicationInfoDataId);
-                    });
+                await _database.RunInTransaction(trans => DeletePublicationWithRelatedData(publicationInfoDataId, trans));
             }
             catch (Exception ex)
             {
 	            Logger.Error(ex);
                 throw new DatabaseException(nameof(DeletePublicationWithRelatedData), ex);
             }
+        }
+
+        private void DeletePublicationWithRelatedData(int publicationInfoDataId, SQLiteConnection trans)
+        {
+            DeletePublicationRelatedData(publicationInfoDataId, trans);
+            
+            // Delete relationship between publication and categorys
+            var relatedCategories = trans.Table<PublicationInfoData_PublicationCategoryData>().Where(x => x.PublicationInfoDataId == publicationInfoDataId).ToList();
+            if(relatedCategories.Count > 0)
+            {
+                foreach(var relatedCategory in relatedCategories)
+                {
+                    trans.Delete(relatedCategory);
+                }
+            }
+
+            // Delete publication
+            trans.Delete<PublicationInfoData>(publicationInfoDataId);
         }
     }
 }
