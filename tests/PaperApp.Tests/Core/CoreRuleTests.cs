@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Threading.Tasks;
+using OBDEZA.MobileApps.PaperApp.Download;
 using OBDEZA.MobileApps.PaperApp.Logging;
 using OBDEZA.MobileApps.Services;
 using OBDEZA.MobileApps.Services.Models;
@@ -39,6 +41,21 @@ namespace PaperApp.Tests.Core
             Assert.Same(cause, exception.InnerException);
             Assert.Equal(ErrorCodeConverter.GetUserErrorMessage("D08"), exception.LogMessage.UserMessage);
             Assert.Equal(new object[] { "pub/x" }, exception.LogMessage.Arguments);
+        }
+
+        [Fact]
+        public async Task Zip_that_fails_to_unpack_is_removed_so_the_next_download_fetches_it_again()
+        {
+            _core.Api = _ => (200, "not a zip");
+            var folder = Directory.CreateDirectory(Path.Combine(_core.Root, "unpack")).FullName;
+            var downloader = _core.Resolve<IFileDownloader>();
+
+            await downloader.DownloadAndStoreFile("https://cdn.dailypaper.example/ed.zip", folder, "ed.zip", true);
+            await Assert.ThrowsAnyAsync<Exception>(() => downloader.DownloadAndStoreFile("https://cdn.dailypaper.example/ed.zip", Path.Combine(folder, "ed.zip"), false));
+
+            Assert.Equal(2, _core.Requests.FindAll(r => r == "/ed.zip").Count);
+            Assert.False(File.Exists(Path.Combine(folder, "ed.zip")));
+            Assert.False(Directory.Exists(Path.Combine(folder, "ed")));
         }
     }
 }

@@ -106,8 +106,8 @@ namespace OBDEZA.MobileApps.PaperApp.Download
         }
 
         /// <summary>
-        /// With allowDownloadContinue, fetch failures are logged and the path is still returned
-        /// even though no file was written; without it they throw.
+        /// With allowDownloadContinue, fetch and unpack failures are logged and the path is still
+        /// returned even though no file was kept; without it they throw.
         /// </summary>
         public async Task<string> DownloadAndStoreFile(string downloadUrl, string filePath, bool allowDownloadContinue)
         {
@@ -164,9 +164,15 @@ namespace OBDEZA.MobileApps.PaperApp.Download
                                 }
                                 catch (Exception e)
                                 {
-                                    // Unpack failures are only logged, so a partly unpacked folder
-                                    // stays and blocks later unpacks.
+                                    // A failed unpack removes the partial folder and the zip, so a
+                                    // later download fetches and unpacks it again.
                                     Logger.ErrorWithErrorCode("D04", e, downloadUrl, filePath);
+                                    _fileSystem.DeleteDirectory(path, true);
+                                    _fileSystem.DeleteFile(filePath);
+                                    if (!allowDownloadContinue)
+                                    {
+                                        throw;
+                                    }
                                 }
                             }
                         }
